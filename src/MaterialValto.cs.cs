@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MaterialValto : MonoBehaviour {
+	public Material FeketeFeher;
+	public Material Green;
+	public Material Blue;
+	// Use this for initialization
+	void Start () {
+		// The "Zene" preference picks the theme: "0" gives FeketeFeher, "1" gives Green, and any
+		// other value, including an unset key, gives Blue.
+		if (PlayerPrefs.GetString ("Zene") == "0") {
+			gameObject.GetComponent<Renderer>().material = FeketeFeher;
+		}else
+		if (PlayerPrefs.GetString ("Zene") == "1") {
+			gameObject.GetComponent<Renderer>().material = Green;
+		}else{
+			gameObject.GetComponent<Renderer>().material = Blue;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
