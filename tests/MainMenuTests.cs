@@ -36,5 +36,8 @@ public class MainMenuTests
 
         Assert.Contains("button 15 0 150 75 Tablet\n", output);
         Assert.Contains("button 440 160 450 450 Lo\n", output);
+        output = player.Run(Player.KnightStage0Won, "gui");
+        Assert.Contains("label 580 305 100 25 2step(s)\n", output);
+        Assert.Contains("label 725 260 100 25 None\n", output);
     }
 }

@@ -12,6 +12,9 @@ public class Player
     public const string SwipeLeft = "drag 1000 600 400 600 10;wait 1";
     public const string Objects = "objects";
 
+    public static readonly string KnightStage0 = ToKnightLevels + ";" + Stage(0);
+    public static readonly string KnightStage0Won = KnightStage0 + ";" + Taps("4,-2 8,-4") + ";wait 1";
+
     readonly string folder = Directory.CreateTempSubdirectory("player").FullName;
 
     public string Prefs
@@ -19,6 +22,12 @@ public class Player
         get => File.ReadAllText(Path.Combine(folder, "prefs.json"));
         set => File.WriteAllText(Path.Combine(folder, "prefs.json"), value);
     }
+
+    /// <summary>Opens the level list of the piece on that page of the picker: 0 knight, 1 rook, 2 bishop, 3 queen.</summary>
+    public static string Levels(int page) => ToPicker + string.Concat(Enumerable.Repeat(";" + SwipeLeft, page)) + ";click 640 335;wait 1";
+
+    /// <summary>Taps each world x,z place in turn, a second apart.</summary>
+    public static string Taps(string places) => string.Join(";", places.Split(' ').Select(p => "tap " + p.Replace(',', ' ') + ";wait 1"));
 
     /// <summary>Clicks stage n's button in the level list and waits for the board to settle.</summary>
     public static string Stage(int n) => $"click {70 + 135 * (n % 5)} {70 + 135 * (n / 5)};wait 2";

@@ -6,8 +6,6 @@ using Xunit;
 
 public class StageTests
 {
-    static readonly string KnightStage0 = Player.ToKnightLevels + ";" + Player.Stage(0);
-
     [Fact]
     public void StageIsBuiltFromItsLine()
     {
@@ -26,7 +24,7 @@ public class StageTests
     [Fact]
     public void MenuBarExitGoesToTheLevelListWithAWrongMoveSound()
     {
-        string output = new Player().Run(KnightStage0, "click 1255 25", "wait 1");
+        string output = new Player().Run(Player.KnightStage0, "click 1255 25", "wait 1");
 
         Assert.Matches("sound (elso|masodik|harmadik)\nscene 2\n$", output);
     }
@@ -34,7 +32,7 @@ public class StageTests
     [Fact]
     public void MenuBarRestartRebuildsTheStageAndResetsTimerAndSteps()
     {
-        string output = new Player().Run(KnightStage0, "tap 4 -2", "wait 1", "gui", "click 1195 25", "wait 2", Player.Objects, "gui");
+        string output = new Player().Run(Player.KnightStage0, "tap 4 -2", "wait 1", "gui", "click 1195 25", "wait 2", Player.Objects, "gui");
 
         Assert.Contains("label 620 0 160 25 1 / 2\n", output);
         string after = output.Substring(output.LastIndexOf("scene 3"));
@@ -48,13 +46,13 @@ public class StageTests
     public void SoundMenuChoosesMusicAllOffOrEffectsOnlyAndSavesIt()
     {
         var player = new Player();
-        string off = player.Run(KnightStage0, "click 1135 25", "click 1135 125", "tap 4 -2", "wait 1", Player.Objects);
+        string off = player.Run(Player.KnightStage0, "click 1135 25", "click 1135 125", "tap 4 -2", "wait 1", Player.Objects);
 
         Assert.Contains("Main Camera | MainCamera | (-6, 13, 0) | depth 0 | listener off\n", off);
         Assert.DoesNotContain("sound", off.Substring(off.LastIndexOf("Koppanas")));
         Assert.Contains("\"Mute\":\"1\"", player.Prefs);
 
-        string effects = player.Run(KnightStage0, "click 1135 25", "click 1135 175", "tap 4 -2", "wait 1", "click 1135 25", "click 1135 75");
+        string effects = player.Run(Player.KnightStage0, "click 1135 25", "click 1135 175", "tap 4 -2", "wait 1", "click 1135 25", "click 1135 75");
 
         Assert.EndsWith("sound StepSound\nsound Mozart\n", effects);
         Assert.Contains("\"Mute\":\"0\"", player.Prefs);
@@ -63,7 +61,7 @@ public class StageTests
     [Fact]
     public void CameraToggleSwapsThePerspectiveAndTopDownViews()
     {
-        string output = new Player().Run(KnightStage0, "click 1075 25", Player.Objects, "gui");
+        string output = new Player().Run(Player.KnightStage0, "click 1075 25", Player.Objects, "gui");
 
         Assert.Contains("Main Camera | MainCamera | (-6, 13, 0) | depth -1 | listener on\n", output);
         Assert.Contains("Camera | Untagged | (4, 20, -4) | depth 0\n", output);
@@ -73,7 +71,7 @@ public class StageTests
     [Fact]
     public void MusicPlaysThreeTracksInTurn()
     {
-        string output = new Player().Run(KnightStage0, "wait 470");
+        string output = new Player().Run(Player.KnightStage0, "wait 470");
 
         string[] music = Regex.Matches(output, "sound (Mozart|MasodikZene|HamadikZene)").Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(new[] { "Mozart", "MasodikZene", "HamadikZene", "Mozart" }, music);
@@ -83,17 +81,17 @@ public class StageTests
     public void DragOrbitsThePerspectiveCameraAndPansTheTopDownOne()
     {
         var player = new Player();
-        float[] orbit = Player.Position(player.Run(KnightStage0, "drag 400 400 700 400 10", Player.Objects), "Main Camera");
+        float[] orbit = Player.Position(player.Run(Player.KnightStage0, "drag 400 400 700 400 10", Player.Objects), "Main Camera");
 
         Assert.NotEqual(0, orbit[2], 1);
         Assert.Equal(Math.Sqrt(10 * 10 + 4 * 4), Math.Sqrt(Math.Pow(orbit[0] - 4, 2) + Math.Pow(orbit[2] + 4, 2)), 2);
-        Assert.Contains("Camera | Untagged | (-6, 20, -4) | depth 0\n", player.Run(KnightStage0, "click 1075 25", "drag 400 400 500 400 10", Player.Objects));
+        Assert.Contains("Camera | Untagged | (-6, 20, -4) | depth 0\n", player.Run(Player.KnightStage0, "click 1075 25", "drag 400 400 500 400 10", Player.Objects));
     }
 
     [Fact]
     public void LoadingOverlayShowsWhileTheStageLoadsAndTheViewReturnsToPerspective()
     {
-        string output = new Player().Run(KnightStage0, "click 1075 25", "click 1195 25", "gui");
+        string output = new Player().Run(Player.KnightStage0, "click 1075 25", "click 1195 25", "gui");
 
         string loading = output.Substring(output.LastIndexOf("scene 3"));
         Assert.Contains("button 1050 0 50 50 KameraSima\n", loading);
@@ -105,7 +103,7 @@ public class StageTests
     {
         var player = new Player { Prefs = "{\"SakkTipus\":\"3\",\"Zene\":\"1\"}" };
 
-        string output = player.Run(KnightStage0, Player.Objects);
+        string output = player.Run(Player.KnightStage0, Player.Objects);
 
         Assert.Contains("WhiteCube(Clone) | AlapKocka | (4, 1, -2) | material Green\n", output);
         Assert.Contains("RL(Clone) | Jatekos | (0, 3, 0)\nRP(Clone) | Untagged | (8, 3, -4)\n", output);

@@ -150,16 +150,15 @@ static class Program
             k.WhiteKapcsolando = white;
         }
         var box = new Vector3(1, 3, 1);
-        var moves = new Dictionary<string, Type> { ["L"] = typeof(CanIMoveThereKnight), ["F"] = typeof(CanIMoveThereBishop) };
+        var moves = new Dictionary<string, Type>
+        {
+            ["L"] = typeof(CanIMoveThereKnight), ["B"] = typeof(CanIMoveThereRook), ["F"] = typeof(CanIMoveThereBishop), ["V"] = typeof(CanIMoveThereQueen),
+        };
         foreach (string set in new[] { "A", "C", "P", "R", "S" })
         {
-            foreach (string piece in new[] { "L", "B", "F", "V" })
-            {
-                var parts = new List<Type> { typeof(ZuhanasKesleltetett), typeof(TeleportScript), typeof(TeleportationSound), typeof(AudioSource) };
-                if (moves.TryGetValue(piece, out Type move)) parts.Add(move);
-                Prefab(set + piece, "Jatekos", box, parts.ToArray());
-            }
-            Prefab(set + "P", "Untagged", box, typeof(ZuhanasKesleltetett)).layer = 2;
+            foreach ((string piece, Type move) in moves)
+                Prefab(set + piece, "Jatekos", box, typeof(ZuhanasKesleltetett), move, typeof(TeleportScript), typeof(TeleportationSound), typeof(AudioSource));
+            Prefab(set + "P", "Untagged", box, typeof(ZuhanasKesleltetett), typeof(Paraszt)).layer = 2;
         }
     }
 
