@@ -132,9 +132,8 @@ public class BelsoMenu : MonoBehaviour
 			}
 		}
 		// The tracks rotate 0 to 1 to 2 to 0. Each branch sets Tartam to the next track's length
-		// in seconds and advances CurrentlyPlayedMusic. The state-0 branch does not wait for the
-		// source to go silent, unlike the other two.
-		if (CurrentlyPlayedMusic == 0 && PlayerPrefs.GetString ("Mute") == "0" && HaventPlayed) {
+		// in seconds and advances CurrentlyPlayedMusic once the source has gone silent.
+		if (CurrentlyPlayedMusic == 0 && source.isPlaying == false && PlayerPrefs.GetString ("Mute") == "0" && HaventPlayed) {
 			HaventPlayed = false;
 			Tartam = 131;
 			CurrentlyPlayedMusic++;

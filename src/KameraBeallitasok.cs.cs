@@ -149,7 +149,7 @@ public class KameraBeallitasok : MonoBehaviour {
 							JobbraLokve = true;
 							BalraLokve = false;
 							//We turn off the other move
-							Nice = 4f;
+							Nice += 4f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 					}

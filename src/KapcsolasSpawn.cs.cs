@@ -47,7 +47,8 @@ public class KapcsolasSpawn : MonoBehaviour {
 						float zZs =  VektorokKapcsolando[q].z * 2;
 						Vector3 EZAzIdorendesHely = new Vector3(zZ, 1, zZs);
 						if (EgyIdezes){
-							if ((zZ+ zZs)%2 == 0){
+							// The colour comes from the parity of the grid place, as Spawner colours the board.
+							if ((VektorokKapcsolando[q].x + VektorokKapcsolando[q].z)%2 == 0){
 								Instantiate(BlackKapcsolando,new Vector3(EZAzIdorendesHely.x,100,EZAzIdorendesHely.z), transform.rotation);
 							}else{
 								Instantiate(WhiteKapcsolando,new Vector3(EZAzIdorendesHely.x,100,EZAzIdorendesHely.z), transform.rotation);

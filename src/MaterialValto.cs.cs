@@ -6,9 +6,9 @@ public class MaterialValto : MonoBehaviour {
 	public Material Blue;
 	// Use this for initialization
 	void Start () {
-		// The "Zene" preference picks the theme: "0" gives FeketeFeher, "1" gives Green, and any
-		// other value, including an unset key, gives Blue.
-		if (PlayerPrefs.GetString ("Zene") == "0") {
+		// The "Zene" preference picks the theme: "0" or an unset key gives FeketeFeher, "1" gives
+		// Green, and any other value gives Blue.
+		if (PlayerPrefs.GetString ("Zene") == "0" || PlayerPrefs.GetString ("Zene").Length == 0) {
 			gameObject.GetComponent<Renderer>().material = FeketeFeher;
 		}else
 		if (PlayerPrefs.GetString ("Zene") == "1") {

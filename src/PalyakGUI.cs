@@ -198,8 +198,8 @@ public class PalyakGUI : MonoBehaviour {
 				{
 					GUI.Label(new Rect(Ikszek[a] + 35, Ipszilonok[a] + 90, 150, 50), DataGyujto[2].Substring(0,1) + " step(s)");
 				}
-				// The stored time must have at least five characters, or Substring throws.
-				GUI.Label(new Rect(Ikszek[a] + 50, Ipszilonok[a] + 75, 50, 50), ((float.Parse(DataGyujto[3].Substring(0,5)) * 100f) / 100).ToString() + " s" );
+				// At most the first five characters of the stored time are shown.
+				GUI.Label(new Rect(Ikszek[a] + 50, Ipszilonok[a] + 75, 50, 50), ((float.Parse(DataGyujto[3].Substring(0,Mathf.Min(5, DataGyujto[3].Length))) * 100f) / 100).ToString() + " s" );
 
 			}
 

@@ -19,6 +19,17 @@ public class LevelListTests
     }
 
     [Fact]
+    public void ShortSavedTimeIsShownWhole()
+    {
+        var player = new Player { Prefs = "{\"Knight\\t0\":\"Knight\\t0\\t2\\t4.25\\t3\"}" };
+
+        string output = player.Run(Player.ToKnightLevels, "gui");
+
+        Assert.Contains("label 60 85 50 50 4.25 s\n", output);
+        Assert.Equal(11, StageButtons(output));
+    }
+
+    [Fact]
     public void MouseDragScrollsTheRows()
     {
         string output = new Player().Run(Player.ToKnightLevels, "drag 900 600 900 300 10", "gui");

@@ -71,10 +71,27 @@ public class StageTests
     [Fact]
     public void MusicPlaysThreeTracksInTurn()
     {
-        string output = new Player().Run(Player.KnightStage0, "wait 470");
+        string output = new Player().Run(Player.KnightStage0, "wait 210", "gui", "wait 260");
 
+        Assert.DoesNotContain("MasodikZene", output.Substring(0, output.IndexOf("texture 0 0 1280 50")));
         string[] music = Regex.Matches(output, "sound (Mozart|MasodikZene|HamadikZene)").Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(new[] { "Mozart", "MasodikZene", "HamadikZene", "Mozart" }, music);
+    }
+
+    [Fact]
+    public void NoSavedColourGivesBasicBlocks()
+    {
+        Assert.Contains("WhiteCube(Clone) | AlapKocka | (4, 1, -2) | material FeketeFeher\n", new Player().Run(Player.KnightStage0, Player.Objects));
+    }
+
+    [Fact]
+    public void SlowLeftDragKeepsTheOrbitSpeed()
+    {
+        string output = new Player().Run(Player.KnightStage0, "drag 400 400 700 400 10", Player.Objects, "drag 600 400 635 400 10", "drag 635 400 600 400 10", Player.Objects);
+
+        float[] fast = Player.Position(output.Substring(0, output.LastIndexOf("Main Camera")), "Main Camera");
+        float[] back = Player.Position(output, "Main Camera");
+        for (int i = 0; i < 3; i++) Assert.Equal(fast[i], back[i], 0.02f);
     }
 
     [Fact]

@@ -161,6 +161,7 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
         public static float Round(float f) => MathF.Round(f);
         public static float Max(float a, float b) => Math.Max(a, b);
+        public static int Min(int a, int b) => Math.Min(a, b);
     }
 
     public static class Random
