@@ -53,8 +53,8 @@ namespace UnityEngine
 
         internal static Collider Cast(Ray ray, float maxDistance)
         {
-            return Engine.Objects.Where(o => o.layer != 2).Select(o => o.GetComponent<Collider>())
-                .Where(c => c != null && c.Entry(ray) <= maxDistance).OrderBy(c => c.Entry(ray)).FirstOrDefault();
+            return Engine.Objects.Where(o => o.layer != 2).Select(o => o.GetComponent<Collider>()).Where(c => c != null)
+                .Select(c => (c, entry: c.Entry(ray))).Where(h => h.entry <= maxDistance).OrderBy(h => h.entry).Select(h => h.c).FirstOrDefault();
         }
     }
 
