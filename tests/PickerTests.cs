@@ -13,8 +13,10 @@ public class PickerTests
     public void SwipeSlidesThePiecesAPageWithinPagesZeroToThree()
     {
         var player = new Player();
+        string output = player.Run(Player.ToPicker, Player.SwipeLeft, "gui");
 
-        Assert.True(InTheMiddle(player.Run(Player.ToPicker, Player.SwipeLeft, "gui"), "Bastya"));
+        Assert.DoesNotContain("scene 2", output);
+        Assert.True(InTheMiddle(output, "Bastya"));
         Assert.True(InTheMiddle(player.Run(Player.ToPicker, Player.SwipeLeft, Player.SwipeLeft, Player.SwipeLeft, Player.SwipeLeft, "gui"), "Vezer"));
         Assert.True(InTheMiddle(player.Run(Player.ToPicker, "drag 400 600 1000 600 10", "wait 1", "gui"), "Lo"));
     }

@@ -9,7 +9,7 @@ public class Player
 {
     public const string ToPicker = "click 640 680;wait 1";
     public const string ToKnightLevels = ToPicker + ";click 600 300;wait 1";
-    public const string SwipeLeft = "drag 1000 600 400 600 10;wait 1";
+    public const string SwipeLeft = "drag 640 335 40 335 10;wait 1";
     public const string Objects = "objects";
 
     public static readonly string KnightStage0 = ToKnightLevels + ";" + Stage(0);

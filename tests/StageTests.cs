@@ -108,7 +108,7 @@ public class StageTests
     [Fact]
     public void LoadingOverlayShowsWhileTheStageLoadsAndTheViewReturnsToPerspective()
     {
-        string output = new Player().Run(Player.KnightStage0, "click 1075 25", "click 1195 25", "gui");
+        string output = new Player().Run(Player.KnightStage0, "click 1075 25", "click 1195 25", "wait 0.02", "gui");
 
         string loading = output.Substring(output.LastIndexOf("scene 3"));
         Assert.Contains("button 1050 0 50 50 KameraSima\n", loading);
