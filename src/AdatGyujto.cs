@@ -454,9 +454,9 @@ public class AdatGyujto : MonoBehaviour
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
                     Proba[2] = Proba[2];
-                    // When the saved step count is not higher, the time is compared instead. A
+                    // When the saved step count is the same, the time is compared instead. A
                     // lower time replaces the saved time and keeps the saved star rating.
-                    if (float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
+                    if (int.Parse(Proba[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
                     {
                         Proba[3] = DeHannyadsi;
                         Proba[4] = Proba[4];
@@ -572,7 +572,7 @@ public class AdatGyujto : MonoBehaviour
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
                     Proba[2] = Proba[2];
-                    if (float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
+                    if (int.Parse(Proba[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
                     {
                         Proba[3] = DeHannyadsi;
                         PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + "\t" + Proba[2] + "\t" + Proba[3] + "\t" + Proba[4]);

@@ -59,6 +59,17 @@ public class WinTests
     }
 
     [Theory]
+    [InlineData("802 497")]
+    [InlineData("640 460")]
+    public void MoreStepsInLessTimeKeepTheRecord(string button)
+    {
+        var player = new Player { Prefs = "{\"Knight\\t0\":\"Knight\\t0\\t1\\t9.5000\\t3\"}" };
+        player.Run(Player.KnightStage0Won, "click " + button, "wait 1");
+
+        Assert.Contains("\"Knight\\t0\":\"Knight\\t0\\t1\\t9.5000\\t3\"", player.Prefs);
+    }
+
+    [Theory]
     [InlineData(0, "4,-2 8,-4", "477 497", "scene 3", "label 50 0 100 50 1. Stage")]
     [InlineData(0, "4,-2 8,-4", "640 460", "scene 3", "label 50 0 100 50 2. Stage")]
     [InlineData(10, "0,0 4,-2 8,-4", "640 460", "scene 2", "button 10 10 125 125 1")]
