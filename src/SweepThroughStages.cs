@@ -161,12 +161,11 @@ public class SweepThroughStages : MonoBehaviour
 
     void Update()
     {
-        // Each step subtracts the same amount from the remainder and adds it to X, so a 500
-        // remainder moves X by about 500; the last frame can overshoot a little, and rounding on
-        // the next frames pulls X back to a whole pixel.
+        // Each step moves X by whole pixels, and the last one by no more than the remainder, so a
+        // 500 remainder moves X by exactly 500 and the rounding below keeps X where it is.
         if (LovagXLerpSzam > 0)
         {
-            LovagXLerpSzam-=Time.deltaTime * 1000; LovagX += Time.deltaTime * 1000;
+            LovagX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), LovagXLerpSzam); LovagXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -175,7 +174,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (BastyaXLerpSzam > 0)
         {
-            BastyaXLerpSzam -= Time.deltaTime * 1000; BastyaX += Time.deltaTime * 1000;
+            BastyaX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), BastyaXLerpSzam); BastyaXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -184,7 +183,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (FutoXLerpSzam > 0)
         {
-            FutoXLerpSzam -= Time.deltaTime * 1000; FutoX += Time.deltaTime * 1000;
+            FutoX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), FutoXLerpSzam); FutoXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -193,7 +192,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (VezerXLerpSzam > 0)
         {
-            VezerXLerpSzam -= Time.deltaTime * 1000; VezerX += Time.deltaTime * 1000;
+            VezerX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), VezerXLerpSzam); VezerXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -207,7 +206,7 @@ public class SweepThroughStages : MonoBehaviour
         ////LovagXLerpSzamN Mozgato Cuccak
         if (LovagXLerpSzamN > 0)
         {
-            LovagXLerpSzamN -= Time.deltaTime * 1000; LovagX -= Time.deltaTime * 1000;
+            LovagX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), LovagXLerpSzamN); LovagXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -216,7 +215,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (BastyaXLerpSzamN > 0)
         {
-            BastyaXLerpSzamN -= Time.deltaTime * 1000; BastyaX -= Time.deltaTime * 1000;
+            BastyaX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), BastyaXLerpSzamN); BastyaXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -225,7 +224,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (FutoXLerpSzamN > 0)
         {
-            FutoXLerpSzamN -= Time.deltaTime * 1000; FutoX -= Time.deltaTime * 1000;
+            FutoX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), FutoXLerpSzamN); FutoXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -234,7 +233,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (VezerXLerpSzamN > 0)
         {
-            VezerXLerpSzamN -= Time.deltaTime * 1000; VezerX -= Time.deltaTime * 1000;
+            VezerX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), VezerXLerpSzamN); VezerXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
         }
         else
         {
@@ -259,9 +258,8 @@ public class SweepThroughStages : MonoBehaviour
 
                     var deltaPosition = delta.deltaPosition;
                     var TheircoorHG = Input.GetTouch(0).position;
-                    // This compares the frame delta with the absolute touch position, not two
-                    // deltas, so it is true for almost any move away from the left edge.
-                    if (Mathf.Abs(deltaPosition.x - TheircoorHG.x) > 5)
+                    // A finger move over 5 px in a frame turns a page, as a mouse drag does.
+                    if (Mathf.Abs(deltaPosition.x) > 5)
                     {
                         Valtas = true;
                         if (VarakozasiIdo <= 0)

@@ -162,6 +162,7 @@ namespace UnityEngine
         public static float Round(float f) => MathF.Round(f);
         public static float Max(float a, float b) => Math.Max(a, b);
         public static int Min(int a, int b) => Math.Min(a, b);
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public static class Random
