@@ -36,13 +36,13 @@ public class KameraBeallitasok : MonoBehaviour {
 					if (c.phase == TouchPhase.Moved && Input.touchCount == 1) {
 						Touch touch = Input.GetTouch (0);
 						Vector2 fingerWhere = touch.deltaPosition, wherefingerposition = Input.GetTouch(0).position;
-						// The speed added each frame grows with the band of the difference: 3-4
-						// adds 4, 4-5 adds 6, 5-7 adds 8 and over 7 adds 10. Values exactly on a
-						// bound, such as 4 or 5, hit no band and add nothing.
-						if (  Mathf.Abs(fingerWhere.x - wherefingerposition.x) > 3 && Mathf.Abs(fingerWhere.x - wherefingerposition.x) < 4)
+						// The speed added each frame grows with the band of the finger's move in the
+						// frame: 3-4 adds 4, 4-5 adds 6, 5-7 adds 8 and over 7 adds 10. Values exactly
+						// on a bound, such as 4 or 5, hit no band and add nothing.
+						if (  Mathf.Abs(fingerWhere.x) > 3 && Mathf.Abs(fingerWhere.x) < 4)
 						{
 							//We move the cam
-							if (fingerWhere.x > wherefingerposition.x)
+							if (fingerWhere.x > 0)
 							{
 								BalraLokve = true;
 								JobbraLokve = false;
@@ -53,7 +53,7 @@ public class KameraBeallitasok : MonoBehaviour {
 								// released.
 								AdatGyujto.MozgasTiltva = true;
 							}
-							if (fingerWhere.x < wherefingerposition.x)
+							if (fingerWhere.x < 0)
 							{
 								JobbraLokve = true;
 								BalraLokve = false;
@@ -62,7 +62,7 @@ public class KameraBeallitasok : MonoBehaviour {
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x - wherefingerposition.x) > 4 && Mathf.Abs(fingerWhere.x - wherefingerposition.x) < 5)
+						if (Mathf.Abs(fingerWhere.x) > 4 && Mathf.Abs(fingerWhere.x) < 5)
 						{
 							//We move the cam
 							if (fingerWhere.x > 0)
@@ -82,7 +82,7 @@ public class KameraBeallitasok : MonoBehaviour {
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x - wherefingerposition.x) > 5 && Mathf.Abs(fingerWhere.x - wherefingerposition.x) < 7)
+						if (Mathf.Abs(fingerWhere.x) > 5 && Mathf.Abs(fingerWhere.x) < 7)
 						{
 							//We move the cam
 							if (fingerWhere.x > 0)
@@ -102,7 +102,7 @@ public class KameraBeallitasok : MonoBehaviour {
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x - wherefingerposition.x) > 7)
+						if (Mathf.Abs(fingerWhere.x) > 7)
 						{
 							//We move the cam
 							if (fingerWhere.x > 0)

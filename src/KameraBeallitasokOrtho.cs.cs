@@ -27,16 +27,16 @@ public class KameraBeallitasokOrtho : MonoBehaviour {
 										Touch touch2 = Input.GetTouch (1);
 										Vector2 deltwa = (touch2.position - touch2.deltaPosition);
 										if (deltwa.x - touch1.position.x > 2) {
-												MozgoVector.x -= delta.x * MoveSpeed;
+												MozgoVector.x -= touch1.deltaPosition.x * MoveSpeed;
 										}
 										if (deltwa.x - touch1.position.x < 2) {
-												MozgoVector.x -= delta.x * MoveSpeed;
+												MozgoVector.x -= touch1.deltaPosition.x * MoveSpeed;
 										}
 										if (deltwa.y - touch1.position.y > 2) {
-												MozgoVector.z -= delta.y * MoveSpeed;
+												MozgoVector.z -= touch1.deltaPosition.y * MoveSpeed;
 										}
 										if (deltwa.y - touch1.position.y < 2) {
-												MozgoVector.z -= delta.y * MoveSpeed;
+												MozgoVector.z -= touch1.deltaPosition.y * MoveSpeed;
 										}
 								}
 						}

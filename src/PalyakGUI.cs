@@ -243,7 +243,7 @@ public class PalyakGUI : MonoBehaviour {
 		if(Input.touchCount > 0)
 		{
 			Touch lol = Input.GetTouch(0);
-			if(lol.phase == TouchPhase.Moved)
+			if(lol.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint)
 			{
 				if(Input.touchCount == 1)
 				{
@@ -259,15 +259,15 @@ public class PalyakGUI : MonoBehaviour {
 					
 					
 					// Screen y grows upward while GUI y grows downward. A drag beyond the 2-pixel
-					// dead zone moves every row 5 pixels per frame.
-					if((value.y - kiindulopont.y) > 2)
+					// dead zone moves every row 5 pixels per frame, in the repaint pass alone.
+					if(value.y > 2)
 					{	
 						for(int a = 0; a < Ipszilonok.Count; a++)
 						{
 							Ipszilonok[a] = Ipszilonok[a] - 5;
 						}
 					}
-					if((value.y - kiindulopont.y) < -2)
+					if(value.y < -2)
 					{	
 						for(int a = 0; a < Ipszilonok.Count; a++)
 						{

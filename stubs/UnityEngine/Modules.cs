@@ -143,6 +143,19 @@ namespace UnityEngine
         public static int height => Engine.ScreenHeight;
     }
 
+    /// <summary>The event that OnGUI runs for: a release's own pass, or the pass that draws the frame.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
+    public enum EventType
+    {
+        MouseUp,
+        Repaint
+    }
+
     public enum TouchPhase
     {
         Began,
