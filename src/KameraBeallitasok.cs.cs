@@ -35,7 +35,7 @@ public class KameraBeallitasok : MonoBehaviour {
 					// the else branch and allows movement again.
 					if (c.phase == TouchPhase.Moved && Input.touchCount == 1) {
 						Touch touch = Input.GetTouch (0);
-						Vector2 fingerWhere = touch.deltaPosition, wherefingerposition = Input.GetTouch(0).position;
+						Vector2 fingerWhere = touch.deltaPosition;
 						// The speed added each frame grows with the band of the finger's move in the
 						// frame: 3-4 adds 4, 4-5 adds 6, 5-7 adds 8 and over 7 adds 10. Values exactly
 						// on a bound, such as 4 or 5, hit no band and add nothing.

@@ -250,10 +250,8 @@ public class PalyakGUI : MonoBehaviour {
 					Touch TouchOne = Input.GetTouch(0);
 					Vector2 value = TouchOne.deltaPosition;
 					
-					Vector2 kiindulopont = new Vector2(0 , 0);
 					if(!KiinduloPontMeghatarozva)
 					{
-						kiindulopont = Input.GetTouch(0).position;
 						KiinduloPontMeghatarozva = true;
 					}
 					

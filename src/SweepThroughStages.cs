@@ -163,9 +163,10 @@ public class SweepThroughStages : MonoBehaviour
     {
         // Each step moves X by whole pixels, and the last one by no more than the remainder, so a
         // 500 remainder moves X by exactly 500 and the rounding below keeps X where it is.
+        float Lepes = Mathf.Round(Time.deltaTime * 1000);
         if (LovagXLerpSzam > 0)
         {
-            LovagX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), LovagXLerpSzam); LovagXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
+            LovagX += Mathf.Min(Lepes, LovagXLerpSzam); LovagXLerpSzam -= Lepes;
         }
         else
         {
@@ -174,7 +175,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (BastyaXLerpSzam > 0)
         {
-            BastyaX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), BastyaXLerpSzam); BastyaXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
+            BastyaX += Mathf.Min(Lepes, BastyaXLerpSzam); BastyaXLerpSzam -= Lepes;
         }
         else
         {
@@ -183,7 +184,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (FutoXLerpSzam > 0)
         {
-            FutoX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), FutoXLerpSzam); FutoXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
+            FutoX += Mathf.Min(Lepes, FutoXLerpSzam); FutoXLerpSzam -= Lepes;
         }
         else
         {
@@ -192,7 +193,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (VezerXLerpSzam > 0)
         {
-            VezerX += Mathf.Min(Mathf.Round(Time.deltaTime * 1000), VezerXLerpSzam); VezerXLerpSzam -= Mathf.Round(Time.deltaTime * 1000);
+            VezerX += Mathf.Min(Lepes, VezerXLerpSzam); VezerXLerpSzam -= Lepes;
         }
         else
         {
@@ -206,7 +207,7 @@ public class SweepThroughStages : MonoBehaviour
         ////LovagXLerpSzamN Mozgato Cuccak
         if (LovagXLerpSzamN > 0)
         {
-            LovagX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), LovagXLerpSzamN); LovagXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
+            LovagX -= Mathf.Min(Lepes, LovagXLerpSzamN); LovagXLerpSzamN -= Lepes;
         }
         else
         {
@@ -215,7 +216,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (BastyaXLerpSzamN > 0)
         {
-            BastyaX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), BastyaXLerpSzamN); BastyaXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
+            BastyaX -= Mathf.Min(Lepes, BastyaXLerpSzamN); BastyaXLerpSzamN -= Lepes;
         }
         else
         {
@@ -224,7 +225,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (FutoXLerpSzamN > 0)
         {
-            FutoX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), FutoXLerpSzamN); FutoXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
+            FutoX -= Mathf.Min(Lepes, FutoXLerpSzamN); FutoXLerpSzamN -= Lepes;
         }
         else
         {
@@ -233,7 +234,7 @@ public class SweepThroughStages : MonoBehaviour
         }
         if (VezerXLerpSzamN > 0)
         {
-            VezerX -= Mathf.Min(Mathf.Round(Time.deltaTime * 1000), VezerXLerpSzamN); VezerXLerpSzamN -= Mathf.Round(Time.deltaTime * 1000);
+            VezerX -= Mathf.Min(Lepes, VezerXLerpSzamN); VezerXLerpSzamN -= Lepes;
         }
         else
         {
@@ -257,7 +258,6 @@ public class SweepThroughStages : MonoBehaviour
                     var delta = Input.GetTouch(0);
 
                     var deltaPosition = delta.deltaPosition;
-                    var TheircoorHG = Input.GetTouch(0).position;
                     // A finger move over 5 px in a frame turns a page, as a mouse drag does.
                     if (Mathf.Abs(deltaPosition.x) > 5)
                     {
