@@ -16,10 +16,10 @@ public class AdatGyujto : MonoBehaviour
     //Ezt fogom eltárolni a mentésre
     public static int HanyasPalya = 0;
     //Ezt fogomm eltárolni a mentésre
-    public static bool KnightXXXX = false;
-    public static bool QueenXXXX = false;
-    public static bool BishopXXXX = false;
-    public static bool RookXXXX = false;
+    public static bool KnightKivalasztva = false;
+    public static bool QueenKivalasztva = false;
+    public static bool BishopKivalasztva = false;
+    public static bool RookKivalasztva = false;
     //Mi a mentett sakk figura
     public static int SakkTipus = 1;
     public static int Grafika = 0;
@@ -214,7 +214,7 @@ public class AdatGyujto : MonoBehaviour
                 // On the last stage of the active piece, Next returns to scene 2 and sets Katt
                 // instead of advancing. The index limit is the count of that piece's stage list
                 // minus one.
-                if (KnightXXXX == true && HanyasPalya == Szamlalo1.Count - 1)
+                if (KnightKivalasztva == true && HanyasPalya == Szamlalo1.Count - 1)
                 {
                     //Ha elértük a pálya végét
                     Katt = true;
@@ -222,7 +222,7 @@ public class AdatGyujto : MonoBehaviour
                     Application.LoadLevel(2);
                     SaveTheRecord();
                 }
-                else if (RookXXXX == true && HanyasPalya == Szamlalo4.Count - 1)
+                else if (RookKivalasztva == true && HanyasPalya == Szamlalo4.Count - 1)
                 {
                     //Ha elértük a pálya végét
                     Debug.Log("UtolsoPalyaTovabb");
@@ -230,7 +230,7 @@ public class AdatGyujto : MonoBehaviour
                     Application.LoadLevel(2);
                     SaveTheRecord();
                 }
-                else if (BishopXXXX == true && HanyasPalya == Szamlalo3.Count - 1)
+                else if (BishopKivalasztva == true && HanyasPalya == Szamlalo3.Count - 1)
                 {
                     //Ha elértük a pálya végét
                     Debug.Log("UtolsoPalyaTovabb");
@@ -238,7 +238,7 @@ public class AdatGyujto : MonoBehaviour
                     Application.LoadLevel(2);
                     SaveTheRecord();
                 }
-                else if (QueenXXXX == true && HanyasPalya == Szamlalo2.Count - 1)
+                else if (QueenKivalasztva == true && HanyasPalya == Szamlalo2.Count - 1)
                 {
                     //Ha elértük a pálya végét
                     Debug.Log("UtolsoPalyaTovabb");
@@ -274,19 +274,19 @@ public class AdatGyujto : MonoBehaviour
 
             string[] Vizsga;
             string HanyasMezoValt = string.Empty;
-            if (KnightXXXX == true)
+            if (KnightKivalasztva == true)
             {
                 HanyasMezoValt = "Knight" + "\t";
             }
-            if (RookXXXX == true)
+            if (RookKivalasztva == true)
             {
                 HanyasMezoValt = "Rook" + "\t";
             }
-            if (BishopXXXX == true)
+            if (BishopKivalasztva == true)
             {
                 HanyasMezoValt = "Bishop" + "\t";
             }
-            if (QueenXXXX == true)
+            if (QueenKivalasztva == true)
             {
                 HanyasMezoValt = "Queen" + "\t";
             }
@@ -379,19 +379,19 @@ public class AdatGyujto : MonoBehaviour
         // precedence over Bishop, Rook and Knight. The key is the piece name, a tab, and the stage
         // index.
         string HanyasMezoValt = string.Empty;
-        if (KnightXXXX == true)
+        if (KnightKivalasztva == true)
         {
             HanyasMezoValt = "Knight" + "\t";
         }
-        if (RookXXXX == true)
+        if (RookKivalasztva == true)
         {
             HanyasMezoValt = "Rook" + "\t";
         }
-        if (BishopXXXX == true)
+        if (BishopKivalasztva == true)
         {
             HanyasMezoValt = "Bishop" + "\t";
         }
-        if (QueenXXXX == true)
+        if (QueenKivalasztva == true)
         {
             HanyasMezoValt = "Queen" + "\t";
         }
@@ -407,7 +407,7 @@ public class AdatGyujto : MonoBehaviour
         string PalyaSzovege = HanyasMezoValt + MelyikPalya + DeAzErtekAmitIratok + DeHannyadsi;
         //Indítókarakterlánc
 
-        //KnightXXXX		5	112	0,5
+        //Knight		5	112	0,5
         string PalyaSzovegeMindem = HanyasMezoValt + MelyikPalya;
         // PlayerPrefs.GetString returns an empty string rather than null for a missing key, so the
         // Length check below decides whether a record exists.
@@ -502,19 +502,19 @@ public class AdatGyujto : MonoBehaviour
     void SaveTheRecordAfterChange()
     {
         string HanyasMezoValt = string.Empty;
-        if (KnightXXXX == true)
+        if (KnightKivalasztva == true)
         {
             HanyasMezoValt = "Knight" + "\t";
         }
-        if (RookXXXX == true)
+        if (RookKivalasztva == true)
         {
             HanyasMezoValt = "Rook" + "\t";
         }
-        if (BishopXXXX == true)
+        if (BishopKivalasztva == true)
         {
             HanyasMezoValt = "Bishop" + "\t";
         }
-        if (QueenXXXX == true)
+        if (QueenKivalasztva == true)
         {
             HanyasMezoValt = "Queen" + "\t";
         }

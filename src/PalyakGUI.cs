@@ -67,28 +67,28 @@ public class PalyakGUI : MonoBehaviour {
 		{	
 			// If several piece flags are set, each later check overwrites the earlier one, so
 			// Queen wins.
-			if(AdatGyujto.KnightXXXX == true)
+			if(AdatGyujto.KnightKivalasztva == true)
 			{
 				AdatokAhonnan = AdatGyujto.LovagPalya;
 				AdatGyujto.HonnantolLeszAdvanced = 10;
 			}
 			
 			
-			if(AdatGyujto.RookXXXX == true)
+			if(AdatGyujto.RookKivalasztva == true)
 			{
 				AdatokAhonnan = AdatGyujto.BastyaPalya;
 				AdatGyujto.HonnantolLeszAdvanced = 10;
 			}
 			
 			
-			if(AdatGyujto.BishopXXXX == true)
+			if(AdatGyujto.BishopKivalasztva == true)
 			{
 				AdatokAhonnan = AdatGyujto.FutoPalya;
 				AdatGyujto.HonnantolLeszAdvanced = 10;
 			}
 			
 			
-			if(AdatGyujto.QueenXXXX == true)
+			if(AdatGyujto.QueenKivalasztva == true)
 			{
 				AdatokAhonnan = AdatGyujto.VezerPalya;
 				AdatGyujto.HonnantolLeszAdvanced = 10;
@@ -118,28 +118,28 @@ public class PalyakGUI : MonoBehaviour {
 			Iteralo++;
 			string Honnan = string.Empty;
 			
-			if(AdatGyujto.KnightXXXX == true)
+			if(AdatGyujto.KnightKivalasztva == true)
 			{
 				Honnan = "Knight" + "\t" ;
 			}
 
 
 
-			if(AdatGyujto.RookXXXX == true)
+			if(AdatGyujto.RookKivalasztva == true)
 			{
 				Honnan = "Rook" + "\t" ;
 			}
 
 
 
-			if(AdatGyujto.BishopXXXX == true)
+			if(AdatGyujto.BishopKivalasztva == true)
 			{
 				Honnan = "Bishop" + "\t" ;
 			}
 	
 	
 
-			if(AdatGyujto.QueenXXXX == true)
+			if(AdatGyujto.QueenKivalasztva == true)
 			{
 				Honnan = "Queen" + "\t";
 			}
@@ -348,10 +348,10 @@ public class PalyakGUI : MonoBehaviour {
 
 
 			Application.LoadLevel(1);
-			AdatGyujto.RookXXXX = false;
-			AdatGyujto.KnightXXXX = false;
-			AdatGyujto.BishopXXXX = false;
-			AdatGyujto.QueenXXXX = false;
+			AdatGyujto.RookKivalasztva = false;
+			AdatGyujto.KnightKivalasztva = false;
+			AdatGyujto.BishopKivalasztva = false;
+			AdatGyujto.QueenKivalasztva = false;
 		}
 
 	}//onGUI

@@ -24,23 +24,23 @@ public class Spawner : MonoBehaviour {
         Saver = GameObject.FindGameObjectWithTag("Saver");
         // These checks are not exclusive. If several flags are set, the files are appended in
         // order and Miez ends on the last one loaded, which shifts which line HanyasPalya selects.
-        if (AdatGyujto.KnightXXXX)
+        if (AdatGyujto.KnightKivalasztva)
         {
             LoadingMapTextFileKnight();
             LoadingMapLepesKnight();
 
         }
-        if (AdatGyujto.QueenXXXX)
+        if (AdatGyujto.QueenKivalasztva)
         {
             LoadingMapTextFileQueen();
             LoadingMapLepesQueen();
         }
-        if (AdatGyujto.BishopXXXX)
+        if (AdatGyujto.BishopKivalasztva)
         {
             LoadingMapTextFileBishop();
             LoadingMapLepesBishop();
         }
-        if (AdatGyujto.RookXXXX)
+        if (AdatGyujto.RookKivalasztva)
         {
             LoadingMapTextFileRook();
             LoadingMapLepesRook();

@@ -529,7 +529,7 @@ void OnGUI()
             source.PlayOneShot(Click, 0.5f);
             AdatGyujto.NincsenKilepveAMenubol = 2;
             Application.LoadLevel(2);
-            AdatGyujto.KnightXXXX = true;
+            AdatGyujto.KnightKivalasztva = true;
 
 
         }
@@ -538,21 +538,21 @@ void OnGUI()
             source.PlayOneShot(Click, 0.5f);
             AdatGyujto.NincsenKilepveAMenubol = 2;
             Application.LoadLevel(2);
-            AdatGyujto.RookXXXX = true;
+            AdatGyujto.RookKivalasztva = true;
         }
         if (GUI.Button(new Rect(((Screen.width / 2) - FutoX), ((Screen.height / 2) - FutoY),PadVagyTelo,PadVagyTelo ), Futo))
         {
             source.PlayOneShot(Click, 0.5f);
             AdatGyujto.NincsenKilepveAMenubol = 2;
             Application.LoadLevel(2);
-            AdatGyujto.BishopXXXX = true;
+            AdatGyujto.BishopKivalasztva = true;
         }
         if (GUI.Button(new Rect(((Screen.width / 2) - VezerX), ((Screen.height / 2) - VezerY), PadVagyTelo,PadVagyTelo), Vezer))
         {
             source.PlayOneShot(Click, 0.5f);
             AdatGyujto.NincsenKilepveAMenubol = 2;
             Application.LoadLevel(2);
-            AdatGyujto.QueenXXXX = true;
+            AdatGyujto.QueenKivalasztva = true;
 
         }
     }
