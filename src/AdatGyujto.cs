@@ -85,10 +85,10 @@ public class AdatGyujto : MonoBehaviour
         source = GetComponent<AudioSource>();
         //Ez tölti be a PalyaSzamlalo1 value-t ezzel számítom ki hogy hány darab pályával rendelkezik amit elérhet az acatboard
 
-        LoadingMapTextFileKnight2();
-        LoadingMapTextFileQueen2();
-        LoadingMapTextFileBishop2();
-        LoadingMapTextFileRook2();
+        LoadingMapTextFileKnight();
+        LoadingMapTextFileQueen();
+        LoadingMapTextFileBishop();
+        LoadingMapTextFileRook();
 
         if (PlayerPrefs.GetString("Zene").Length > 0)
         {
@@ -272,49 +272,49 @@ public class AdatGyujto : MonoBehaviour
                 Spawner.Kapcsolok.Clear();
             }
 
-            string[] Vizsga;
-            string HanyasMezoValt = string.Empty;
+            string[] Rekord;
+            string FiguraNeve = string.Empty;
             if (KnightKivalasztva == true)
             {
-                HanyasMezoValt = "Knight" + "\t";
+                FiguraNeve = "Knight" + "\t";
             }
             if (RookKivalasztva == true)
             {
-                HanyasMezoValt = "Rook" + "\t";
+                FiguraNeve = "Rook" + "\t";
             }
             if (BishopKivalasztva == true)
             {
-                HanyasMezoValt = "Bishop" + "\t";
+                FiguraNeve = "Bishop" + "\t";
             }
             if (QueenKivalasztva == true)
             {
-                HanyasMezoValt = "Queen" + "\t";
+                FiguraNeve = "Queen" + "\t";
             }
             string MelyikPalya = string.Empty;
             MelyikPalya = string.Empty + HanyasPalya;
 
-            string PalyaSzovege = HanyasMezoValt + MelyikPalya;
+            string PalyaSzovege = FiguraNeve + MelyikPalya;
             // Reads the same key that SaveTheRecord writes, so the piece-flag order here has to
             // match that method.
-            Vizsga = PlayerPrefs.GetString(PalyaSzovege).Split('\t');
+            Rekord = PlayerPrefs.GetString(PalyaSzovege).Split('\t');
             //LepesCounter, Lepesszam MostaniLepesSzam Ido MostaniIdo
             GUI.Label(new Rect(Screen.width / 2 - 60, MasodikHelyKetto, 100, 25), Spawner.CurrentLepesSzamlalo.ToString() + "step(s)", MyStile2);
             GUI.Label(new Rect(Screen.width / 2 - 60, MasodikHelyEgy, 100, 25), Spawner.Timer.ToString() + " s", MyStile2);
             if (PlayerPrefs.GetString(PalyaSzovege).Length > 0)
             {
-                GUI.Label(new Rect(Screen.width / 2 + 75, MasodikHelyKetto, 100, 25), Vizsga[2] + "step(s)", MyStile2);
-                GUI.Label(new Rect(Screen.width / 2 + 75, MasodikHelyEgy, 100, 25), Vizsga[3] + " s", MyStile2);
+                GUI.Label(new Rect(Screen.width / 2 + 75, MasodikHelyKetto, 100, 25), Rekord[2] + "step(s)", MyStile2);
+                GUI.Label(new Rect(Screen.width / 2 + 75, MasodikHelyEgy, 100, 25), Rekord[3] + " s", MyStile2);
                 // A run counts as a new record when it uses fewer steps, or the same steps in less
                 // time. With no saved record, the NewRecord texture and "None" are always shown.
-                if (int.Parse(Vizsga[2]) > Spawner.CurrentLepesSzamlalo)
+                if (int.Parse(Rekord[2]) > Spawner.CurrentLepesSzamlalo)
                 {
                     GUI.DrawTexture(new Rect(Screen.width / 2 + 25, Screen.height / 2 - 225, 200, 200), NewRecord);
                 }
                 else
                 {
-                    if (int.Parse(Vizsga[2]) == Spawner.CurrentLepesSzamlalo)
+                    if (int.Parse(Rekord[2]) == Spawner.CurrentLepesSzamlalo)
                     {
-                        if (float.Parse(Vizsga[3]) > Spawner.Timer)
+                        if (float.Parse(Rekord[3]) > Spawner.Timer)
                         {
                             GUI.DrawTexture(new Rect(Screen.width / 2 + 25, Screen.height / 2 - 225, 200, 200), NewRecord);
                         }
@@ -330,40 +330,40 @@ public class AdatGyujto : MonoBehaviour
             }
         }
     }
-    void LoadingMapTextFileKnight2()
+    void LoadingMapTextFileKnight()
     {
-        TextAsset BinFile = Resources.Load("KnightStages") as TextAsset;
+        TextAsset TxtFile = Resources.Load("KnightStages") as TextAsset;
         // Splits on the newline character. A trailing newline leaves an empty last entry, which is
         // still counted as a stage. If the resource is missing, the as-cast yields null and
         // reading .text throws.
-        string[] Adatok = BinFile.text.Split("\n"[0]);
+        string[] Adatok = TxtFile.text.Split("\n"[0]);
         foreach (string element in Adatok)
         {
             Szamlalo1.Add(element);
         }
     }
-    void LoadingMapTextFileQueen2()
+    void LoadingMapTextFileQueen()
     {
-        TextAsset BinFile = Resources.Load("QueenStages") as TextAsset;
-        string[] Adatok = BinFile.text.Split("\n"[0]);
+        TextAsset TxtFile = Resources.Load("QueenStages") as TextAsset;
+        string[] Adatok = TxtFile.text.Split("\n"[0]);
         foreach (string element in Adatok)
         {
             Szamlalo2.Add(element);
         }
     }
-    void LoadingMapTextFileBishop2()
+    void LoadingMapTextFileBishop()
     {
-        TextAsset BinFile = Resources.Load("BishopStages") as TextAsset;
-        string[] Adatok = BinFile.text.Split("\n"[0]);
+        TextAsset TxtFile = Resources.Load("BishopStages") as TextAsset;
+        string[] Adatok = TxtFile.text.Split("\n"[0]);
         foreach (string element in Adatok)
         {
             Szamlalo3.Add(element);
         }
     }
-    void LoadingMapTextFileRook2()
+    void LoadingMapTextFileRook()
     {
-        TextAsset BinFile = Resources.Load("RookStages") as TextAsset;
-        string[] Adatok = BinFile.text.Split("\n"[0]);
+        TextAsset TxtFile = Resources.Load("RookStages") as TextAsset;
+        string[] Adatok = TxtFile.text.Split("\n"[0]);
         foreach (string element in Adatok)
         {
             Szamlalo4.Add(element);
@@ -378,37 +378,37 @@ public class AdatGyujto : MonoBehaviour
         // When several piece flags are true, the last matching check wins, so Queen takes
         // precedence over Bishop, Rook and Knight. The key is the piece name, a tab, and the stage
         // index.
-        string HanyasMezoValt = string.Empty;
+        string FiguraNeve = string.Empty;
         if (KnightKivalasztva == true)
         {
-            HanyasMezoValt = "Knight" + "\t";
+            FiguraNeve = "Knight" + "\t";
         }
         if (RookKivalasztva == true)
         {
-            HanyasMezoValt = "Rook" + "\t";
+            FiguraNeve = "Rook" + "\t";
         }
         if (BishopKivalasztva == true)
         {
-            HanyasMezoValt = "Bishop" + "\t";
+            FiguraNeve = "Bishop" + "\t";
         }
         if (QueenKivalasztva == true)
         {
-            HanyasMezoValt = "Queen" + "\t";
+            FiguraNeve = "Queen" + "\t";
         }
         string MelyikPalya = string.Empty;
         MelyikPalya = string.Empty + HanyasPalya;
         //Átmeneti pont
         string DeAzErtekAmitIratok = string.Empty;
         DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
-        string DeHannyadsi = string.Empty;
+        string IdoSzovege = string.Empty;
         // The time is written with ToString and read back with float.Parse, both under the current
         // culture. So the decimal separator is stored in the same form that is later parsed.
-        DeHannyadsi = Spawner.Timer.ToString();
-        string PalyaSzovege = HanyasMezoValt + MelyikPalya + DeAzErtekAmitIratok + DeHannyadsi;
+        IdoSzovege = Spawner.Timer.ToString();
+        string PalyaSzovege = FiguraNeve + MelyikPalya + DeAzErtekAmitIratok + IdoSzovege;
         //Indítókarakterlánc
 
         //Knight		5	112	0,5
-        string PalyaSzovegeMindem = HanyasMezoValt + MelyikPalya;
+        string PalyaSzovegeMindem = FiguraNeve + MelyikPalya;
         // PlayerPrefs.GetString returns an empty string rather than null for a missing key, so the
         // Length check below decides whether a record exists.
         if (PlayerPrefs.GetString(PalyaSzovegeMindem) != null)
@@ -416,13 +416,13 @@ public class AdatGyujto : MonoBehaviour
             if (PlayerPrefs.GetString(PalyaSzovegeMindem).Length > 0)
             {
                 //Ha nap megvan a neve ez legyen a string
-                string[] Proba = PlayerPrefs.GetString(PalyaSzovegeMindem).Split('\t');
+                string[] Rekord = PlayerPrefs.GetString(PalyaSzovegeMindem).Split('\t');
 
                 //Itt az eddig elért
-                if (int.Parse(Proba[2]) > int.Parse(DeAzErtekAmitIratok))
+                if (int.Parse(Rekord[2]) > int.Parse(DeAzErtekAmitIratok))
                 {
-                    Proba[2] = DeAzErtekAmitIratok;
-                    Proba[3] = DeHannyadsi;
+                    Rekord[2] = DeAzErtekAmitIratok;
+                    Rekord[3] = IdoSzovege;
                     string MiAzErtek = string.Empty;
                     // Star rating from the overshoot beyond Spawner.MaximumLepesSzamlalo: 0 or
                     // less gives 3, 1 to 2 gives 2, 3 to 4 gives 1, 5 or more gives 0. Example: a
@@ -446,27 +446,27 @@ public class AdatGyujto : MonoBehaviour
                             MiAzErtek = "0";
                         }
                     }
-                    Proba[4] = MiAzErtek;
-                    PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + Proba[2] + Proba[3] + "\t" + Proba[4]);
+                    Rekord[4] = MiAzErtek;
+                    PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + Rekord[2] + Rekord[3] + "\t" + Rekord[4]);
 
                 }
                 else
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
-                    Proba[2] = Proba[2];
+                    Rekord[2] = Rekord[2];
                     // When the saved step count is the same, the time is compared instead. A
                     // lower time replaces the saved time and keeps the saved star rating.
-                    if (int.Parse(Proba[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
+                    if (int.Parse(Rekord[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Rekord[3]) > float.Parse(IdoSzovege))
                     {
-                        Proba[3] = DeHannyadsi;
-                        Proba[4] = Proba[4];
-                        PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + "\t" + Proba[2] + "\t" + Proba[3] + "\t" + Proba[4]);
+                        Rekord[3] = IdoSzovege;
+                        Rekord[4] = Rekord[4];
+                        PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
                     }
                     else
                     {
-                        PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + "\t" + Proba[2] + "\t" + Proba[3] + "\t" + Proba[4]);
-                        Proba[3] = Proba[3];//Ez nem módosul,  mert nincs miért
-                        Proba[4] = Proba[4];
+                        PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
+                        Rekord[3] = Rekord[3];//Ez nem módosul,  mert nincs miért
+                        Rekord[4] = Rekord[4];
                     }
                 }
             }
@@ -501,22 +501,22 @@ public class AdatGyujto : MonoBehaviour
     }
     void SaveTheRecordAfterChange()
     {
-        string HanyasMezoValt = string.Empty;
+        string FiguraNeve = string.Empty;
         if (KnightKivalasztva == true)
         {
-            HanyasMezoValt = "Knight" + "\t";
+            FiguraNeve = "Knight" + "\t";
         }
         if (RookKivalasztva == true)
         {
-            HanyasMezoValt = "Rook" + "\t";
+            FiguraNeve = "Rook" + "\t";
         }
         if (BishopKivalasztva == true)
         {
-            HanyasMezoValt = "Bishop" + "\t";
+            FiguraNeve = "Bishop" + "\t";
         }
         if (QueenKivalasztva == true)
         {
-            HanyasMezoValt = "Queen" + "\t";
+            FiguraNeve = "Queen" + "\t";
         }
         string MelyikPalya = string.Empty;
         // This runs after HanyasPalya was already incremented for the next stage, so the minus one
@@ -526,23 +526,23 @@ public class AdatGyujto : MonoBehaviour
         //Átmeneti pont
         string DeAzErtekAmitIratok = string.Empty;
         DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
-        string DeHannyadsi = string.Empty;
-        DeHannyadsi = Spawner.Timer.ToString();
-        string PalyaSzovege = HanyasMezoValt + MelyikPalya + DeAzErtekAmitIratok + DeHannyadsi;
+        string IdoSzovege = string.Empty;
+        IdoSzovege = Spawner.Timer.ToString();
+        string PalyaSzovege = FiguraNeve + MelyikPalya + DeAzErtekAmitIratok + IdoSzovege;
         //Indítókarakterlánc 
-        string PalyaSzovegeMindem = HanyasMezoValt + MelyikPalya;
+        string PalyaSzovegeMindem = FiguraNeve + MelyikPalya;
         if (PlayerPrefs.GetString(PalyaSzovegeMindem) != null)
         {
             if (PlayerPrefs.GetString(PalyaSzovegeMindem).Length > 0)
             {
                 //Ha nap megvan a neve ez legyen a string
-                string[] Proba = PlayerPrefs.GetString(PalyaSzovegeMindem).Split('\t');
+                string[] Rekord = PlayerPrefs.GetString(PalyaSzovegeMindem).Split('\t');
 
                 //Itt az eddig elért
-                if (int.Parse(Proba[2]) > int.Parse(DeAzErtekAmitIratok))
+                if (int.Parse(Rekord[2]) > int.Parse(DeAzErtekAmitIratok))
                 {
-                    Proba[2] = DeAzErtekAmitIratok;
-                    Proba[3] = DeHannyadsi;
+                    Rekord[2] = DeAzErtekAmitIratok;
+                    Rekord[3] = IdoSzovege;
                     string MiAzErtek = string.Empty;
                     Debug.Log(Spawner.CurrentLepesSzamlalo - Spawner.MaximumLepesSzamlalo);
                     if (Spawner.CurrentLepesSzamlalo - Spawner.MaximumLepesSzamlalo <= 0)
@@ -564,23 +564,23 @@ public class AdatGyujto : MonoBehaviour
                             MiAzErtek = "0";
                         }
                     }
-                    Proba[4] = MiAzErtek;
-                    PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + Proba[2] + Proba[3] + "\t" + Proba[4]);
+                    Rekord[4] = MiAzErtek;
+                    PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + Rekord[2] + Rekord[3] + "\t" + Rekord[4]);
 
                 }
                 else
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
-                    Proba[2] = Proba[2];
-                    if (int.Parse(Proba[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Proba[3]) > float.Parse(DeHannyadsi))
+                    Rekord[2] = Rekord[2];
+                    if (int.Parse(Rekord[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Rekord[3]) > float.Parse(IdoSzovege))
                     {
-                        Proba[3] = DeHannyadsi;
-                        PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + "\t" + Proba[2] + "\t" + Proba[3] + "\t" + Proba[4]);
+                        Rekord[3] = IdoSzovege;
+                        PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
                     }
                     else
                     {
-                        Proba[3] = Proba[3];
-                        PlayerPrefs.SetString(PalyaSzovegeMindem, Proba[0] + "\t" + Proba[1] + "\t" + Proba[2] + "\t" + Proba[3] + "\t" + Proba[4]);
+                        Rekord[3] = Rekord[3];
+                        PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
                     }
                 }
             }

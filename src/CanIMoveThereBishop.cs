@@ -213,11 +213,11 @@ public class CanIMoveThereBishop : MonoBehaviour {
         AdatGyujto.LepesHelye = UresVektor;
         JelenHelyter = gameObject.transform.position;
     }
-    void Teleportald(Vector3 mo)
+    void Teleportald(Vector3 Hova)
     {
         // Receives grid coordinates and converts them to world units by multiplying by 2, matching
         // the tile spacing.
-        JelenHelyter = new Vector3(mo.x * 2, 3, mo.z * 2);
+        JelenHelyter = new Vector3(Hova.x * 2, 3, Hova.z * 2);
         AdatGyujto.LepesHelye = UresVektor;
         MozgasMegNemJartLe = false;
         ToMegyek = new Vector3(0, 0, 0);

@@ -110,9 +110,9 @@ public class CanIMoveThereRook : MonoBehaviour {
         AdatGyujto.LepesHelye = UresVektor;
         JelenHelyter = gameObject.transform.position;
     }
-    void Teleportald(Vector3 mo)
+    void Teleportald(Vector3 Hova)
     {
-        JelenHelyter = new Vector3(mo.x * 2, 3, mo.z * 2);
+        JelenHelyter = new Vector3(Hova.x * 2, 3, Hova.z * 2);
         AdatGyujto.LepesHelye = UresVektor;
         MozgasMegNemJartLe = false;
         ToMegyek = new Vector3(0, 0, 0);

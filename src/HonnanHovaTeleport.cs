@@ -15,9 +15,9 @@ public class HonnanHovaTeleport : MonoBehaviour {
 	/// <summary>
 	/// Expects "x.z" with integers, read as KapcsolasSpawn reads its entries: z negated, y 1.
 	/// </summary>
-	void AddKoordinates(string Nice){
-		string[] izeL = Nice.Split ('.');
-		HovaTeleportal = new Vector3(int.Parse(izeL [0]),1,int.Parse(izeL[1]) * -1);
+	void AddKoordinates(string Koordinata){
+		string[] Reszek = Koordinata.Split ('.');
+		HovaTeleportal = new Vector3(int.Parse(Reszek[0]),1,int.Parse(Reszek[1]) * -1);
 	}
 
 	void OnTriggerStay(Collider col){

@@ -2,13 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Orbits the camera around the object tagged "Midpoint" while the stage is unwon and KameraOrtoNem
-/// is true. After a win it keeps spinning at the last Nice speed.
+/// is true. After a win it keeps spinning at the last ForgasSebesseg speed.
 /// </summary>
 public class KameraBeallitasok : MonoBehaviour {
 	private GameObject targetToLookAt;
 	bool BalraLokve = false;
 	bool JobbraLokve = false;
-	float Nice = 0;
+	float ForgasSebesseg = 0;
 	float Visszasz = 0.1f;
 	bool KameramegNincsenBeallitva = true;
 	Vector3 EZazUjHely = new Vector3(0,0,0);
@@ -30,95 +30,94 @@ public class KameraBeallitasok : MonoBehaviour {
 				// midpoint while it orbits.
 				transform.LookAt (targetToLookAt.transform);
 				if (Input.touchCount > 0) {
-					Touch c = Input.GetTouch (0);
+					Touch touch = Input.GetTouch (0);
 					// Only a single moving finger drives the orbit. Any other touch state falls to
 					// the else branch and allows movement again.
-					if (c.phase == TouchPhase.Moved && Input.touchCount == 1) {
-						Touch touch = Input.GetTouch (0);
-						Vector2 fingerWhere = touch.deltaPosition;
+					if (touch.phase == TouchPhase.Moved && Input.touchCount == 1) {
+						Vector2 fingerMove = touch.deltaPosition;
 						// The speed added each frame grows with the band of the finger's move in the
 						// frame: 3-4 adds 4, 4-5 adds 6, 5-7 adds 8 and over 7 adds 10. Values exactly
 						// on a bound, such as 4 or 5, hit no band and add nothing.
-						if (  Mathf.Abs(fingerWhere.x) > 3 && Mathf.Abs(fingerWhere.x) < 4)
+						if (  Mathf.Abs(fingerMove.x) > 3 && Mathf.Abs(fingerMove.x) < 4)
 						{
 							//We move the cam
-							if (fingerWhere.x > 0)
+							if (fingerMove.x > 0)
 							{
 								BalraLokve = true;
 								JobbraLokve = false;
 								//We turn off the other move
-								Nice += 4f;
+								ForgasSebesseg += 4f;
 								// Set while a drag is turning the camera. It is cleared when the
 								// touch stops, no touch is present, or the mouse button is
 								// released.
 								AdatGyujto.MozgasTiltva = true;
 							}
-							if (fingerWhere.x < 0)
+							if (fingerMove.x < 0)
 							{
 								JobbraLokve = true;
 								BalraLokve = false;
 								//We turn off the other move
-								Nice += 4f;
+								ForgasSebesseg += 4f;
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x) > 4 && Mathf.Abs(fingerWhere.x) < 5)
+						if (Mathf.Abs(fingerMove.x) > 4 && Mathf.Abs(fingerMove.x) < 5)
 						{
 							//We move the cam
-							if (fingerWhere.x > 0)
+							if (fingerMove.x > 0)
 							{
 								BalraLokve = true;
 								JobbraLokve = false;
 								//We turn off the other move
-								Nice += 6f;
+								ForgasSebesseg += 6f;
 								AdatGyujto.MozgasTiltva = true;
 							}
-							if (fingerWhere.x < 0)
+							if (fingerMove.x < 0)
 							{
 								JobbraLokve = true;
 								BalraLokve = false;
 								//We turn off the other move
-								Nice += 6f;
+								ForgasSebesseg += 6f;
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x) > 5 && Mathf.Abs(fingerWhere.x) < 7)
+						if (Mathf.Abs(fingerMove.x) > 5 && Mathf.Abs(fingerMove.x) < 7)
 						{
 							//We move the cam
-							if (fingerWhere.x > 0)
+							if (fingerMove.x > 0)
 							{
 								BalraLokve = true;
 								JobbraLokve = false;
 								//We turn off the other move
-								Nice += 8f;
+								ForgasSebesseg += 8f;
 								AdatGyujto.MozgasTiltva = true;
 							}
-							if (fingerWhere.x < 0)
+							if (fingerMove.x < 0)
 							{
 								JobbraLokve = true;
 								BalraLokve = false;
 								//We turn off the other move
-								Nice += 8f;
+								ForgasSebesseg += 8f;
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
-						if (Mathf.Abs(fingerWhere.x) > 7)
+						if (Mathf.Abs(fingerMove.x) > 7)
 						{
 							//We move the cam
-							if (fingerWhere.x > 0)
+							if (fingerMove.x > 0)
 							{
 								BalraLokve = true;
 								JobbraLokve = false;
 								//We turn off the other move
-								Nice += 10f;
+								ForgasSebesseg += 10f;
 								AdatGyujto.MozgasTiltva = true;
 							}
-							if (fingerWhere.x < 0)
+							if (fingerMove.x < 0)
 							{
 								JobbraLokve = true;
 								BalraLokve = false;
 								//We turn off the other move
-								Nice += 10f;
+								ForgasSebesseg += 10f;
 								AdatGyujto.MozgasTiltva = true;
 							}
 						}
@@ -142,14 +141,14 @@ public class KameraBeallitasok : MonoBehaviour {
 							BalraLokve = true;
 							JobbraLokve = false;
 							//We turn off the other move
-							Nice += 4f;
+							ForgasSebesseg += 4f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 						if (delta.x < 0) {
 							JobbraLokve = true;
 							BalraLokve = false;
 							//We turn off the other move
-							Nice += 4f;
+							ForgasSebesseg += 4f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 					}
@@ -158,14 +157,14 @@ public class KameraBeallitasok : MonoBehaviour {
 							BalraLokve = true;
 							JobbraLokve = false;
 							//We turn off the other move
-							Nice += 6f;
+							ForgasSebesseg += 6f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 						if (delta.x < 0) {
 							JobbraLokve = true;
 							BalraLokve = false;
 							//We turn off the other move
-							Nice += 6f;
+							ForgasSebesseg += 6f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 					}
@@ -174,14 +173,14 @@ public class KameraBeallitasok : MonoBehaviour {
 							BalraLokve = true;
 							JobbraLokve = false;
 							//We turn off the other move
-							Nice += 8f;
+							ForgasSebesseg += 8f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 						if (delta.x < 0) {
 							JobbraLokve = true;
 							BalraLokve = false;
 							//We turn off the other move
-							Nice += 8f;
+							ForgasSebesseg += 8f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 					}
@@ -190,14 +189,14 @@ public class KameraBeallitasok : MonoBehaviour {
 							BalraLokve = true;
 							JobbraLokve = false;
 							//We turn off the other move
-							Nice += 10f;
+							ForgasSebesseg += 10f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 						if (delta.x < 0) {
 							JobbraLokve = true;
 							BalraLokve = false;
 							//We turn off the other move
-							Nice += 10f;
+							ForgasSebesseg += 10f;
 							AdatGyujto.MozgasTiltva = true;
 						}
 					}
@@ -207,8 +206,8 @@ public class KameraBeallitasok : MonoBehaviour {
 					lastPos = Input.mousePosition;
 				}
 				
-				// Release clears both directions, but Nice keeps its value and is reused by the
-				// spin after a win.
+				// Release clears both directions, but ForgasSebesseg keeps its value and is reused by
+				// the spin after a win.
 				if(Input.GetMouseButtonUp(0))
 				{
 					JobbraLokve = false;
@@ -217,22 +216,22 @@ public class KameraBeallitasok : MonoBehaviour {
 					AdatGyujto.MozgasTiltva = false;
 				}
 				
-				// Nice is multiplied by deltaTime, so this caps the orbit at 50 degrees per second
-				// (about 0.83 degrees per frame at 60 fps).
-				if (Nice > 50) {
-					Nice = 50;
+				// ForgasSebesseg is multiplied by deltaTime, so this caps the orbit at 50 degrees per
+				// second (about 0.83 degrees per frame at 60 fps).
+				if (ForgasSebesseg > 50) {
+					ForgasSebesseg = 50;
 				}
 				
 				if (JobbraLokve) {
 					// Jobbra and Balra rotate in opposite senses around the vertical axis through
 					// the midpoint.
-					transform.RotateAround (targetToLookAt.transform.position, -Vector3.up, Time.deltaTime * Nice);
+					transform.RotateAround (targetToLookAt.transform.position, -Vector3.up, Time.deltaTime * ForgasSebesseg);
 					
 				}
 				
 				
 				if (BalraLokve) {
-					transform.RotateAround (targetToLookAt.transform.position, Vector3.up, Time.deltaTime * Nice);
+					transform.RotateAround (targetToLookAt.transform.position, Vector3.up, Time.deltaTime * ForgasSebesseg);
 					
 				}
 			}
@@ -362,10 +361,10 @@ public class KameraBeallitasok : MonoBehaviour {
 
 
 		}
-		// Runs even while the orbit code is active in the same frame's branch structure. When Nice
-		// is still 0, the camera does not move.
+		// Runs even while the orbit code is active in the same frame's branch structure. When
+		// ForgasSebesseg is still 0, the camera does not move.
 		if (!AdatGyujto.NotWonTheStage) {
-			transform.RotateAround(targetToLookAt.transform.position, Vector3.up, Time.deltaTime * Nice);
+			transform.RotateAround(targetToLookAt.transform.position, Vector3.up, Time.deltaTime * ForgasSebesseg);
 		}
 
 

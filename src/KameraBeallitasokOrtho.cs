@@ -25,17 +25,17 @@ public class KameraBeallitasokOrtho : MonoBehaviour {
 								if (Input.GetTouch (0).phase == TouchPhase.Moved) {
 										Touch touch1 = Input.GetTouch (0);
 										Touch touch2 = Input.GetTouch (1);
-										Vector2 deltwa = (touch2.position - touch2.deltaPosition);
-										if (deltwa.x - touch1.position.x > 2) {
+										Vector2 touch2LastPos = (touch2.position - touch2.deltaPosition);
+										if (touch2LastPos.x - touch1.position.x > 2) {
 												MozgoVector.x -= touch1.deltaPosition.x * MoveSpeed;
 										}
-										if (deltwa.x - touch1.position.x < 2) {
+										if (touch2LastPos.x - touch1.position.x < 2) {
 												MozgoVector.x -= touch1.deltaPosition.x * MoveSpeed;
 										}
-										if (deltwa.y - touch1.position.y > 2) {
+										if (touch2LastPos.y - touch1.position.y > 2) {
 												MozgoVector.z -= touch1.deltaPosition.y * MoveSpeed;
 										}
-										if (deltwa.y - touch1.position.y < 2) {
+										if (touch2LastPos.y - touch1.position.y < 2) {
 												MozgoVector.z -= touch1.deltaPosition.y * MoveSpeed;
 										}
 								}

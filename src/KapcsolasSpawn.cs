@@ -21,12 +21,11 @@ public class KapcsolasSpawn : MonoBehaviour {
 		/// Expects "x.z" with integers. The z is negated and y is fixed at 1. int.Parse throws if a
 		/// part is missing or not a number.
 		/// </summary>
-		void KapomAzAdatokat(string Nice){
+		void KapomAzAdatokat(string Koordinata){
 
 
-		string[] izeL = Nice.Split ('.');
-		Vector3 instantizeLeSeger = new Vector3(int.Parse(izeL [0]),1,int.Parse(izeL[1]) * -1);
-		VektorokKapcsolando.Add (instantizeLeSeger);
+		string[] Reszek = Koordinata.Split ('.');
+		VektorokKapcsolando.Add (new Vector3(int.Parse(Reszek[0]),1,int.Parse(Reszek[1]) * -1));
 
 	}
 
@@ -43,15 +42,14 @@ public class KapcsolasSpawn : MonoBehaviour {
 						EgyIdezes = true;
 						// Stored grid positions are doubled to world spacing. For example, "3.2"
 						// becomes (3,1,-2) and spawns at (6,100,-4), dropping from height 100.
-						float zZ = VektorokKapcsolando[q].x * 2;
-						float zZs =  VektorokKapcsolando[q].z * 2;
-						Vector3 EZAzIdorendesHely = new Vector3(zZ, 1, zZs);
+						float HelyX = VektorokKapcsolando[q].x * 2;
+						float HelyZ = VektorokKapcsolando[q].z * 2;
 						if (EgyIdezes){
 							// The colour comes from the parity of the grid place, as Spawner colours the board.
 							if ((VektorokKapcsolando[q].x + VektorokKapcsolando[q].z)%2 == 0){
-								Instantiate(BlackKapcsolando,new Vector3(EZAzIdorendesHely.x,100,EZAzIdorendesHely.z), transform.rotation);
+								Instantiate(BlackKapcsolando,new Vector3(HelyX,100,HelyZ), transform.rotation);
 							}else{
-								Instantiate(WhiteKapcsolando,new Vector3(EZAzIdorendesHely.x,100,EZAzIdorendesHely.z), transform.rotation);
+								Instantiate(WhiteKapcsolando,new Vector3(HelyX,100,HelyZ), transform.rotation);
 							}
 							EgyIdezes = false;
 						}

@@ -156,17 +156,17 @@ public class PalyakGUI : MonoBehaviour {
 			// (3, 2 or 1).
 			if(PlayerPrefs.GetString(Osszesitve).Length > 0)
 			{
-				string[] Miketkell = PlayerPrefs.GetString(Osszesitve).Split('\t');
+				string[] Rekord = PlayerPrefs.GetString(Osszesitve).Split('\t');
 
-				if(int.Parse(Miketkell[4]) == 3) //ha az elsodlegessel jart arany
+				if(int.Parse(Rekord[4]) == 3) //ha az elsodlegessel jart arany
 				{
 					NyertesTexture = Arany;
 				}
-				else if(int.Parse(Miketkell[4]) == 2) //ha a masodlaggal jart silver
+				else if(int.Parse(Rekord[4]) == 2) //ha a masodlaggal jart silver
 				{
 					NyertesTexture = Silver;
 				}
-				else if(int.Parse(Miketkell[4]) == 1) //ha a harmadlagossal jart bronz
+				else if(int.Parse(Rekord[4]) == 1) //ha a harmadlagossal jart bronz
 				{
 					NyertesTexture = Bronz;
 				}
@@ -185,21 +185,21 @@ public class PalyakGUI : MonoBehaviour {
 			if(NyertesTexture != null)
 			{
 
-				string[] DataGyujto = PlayerPrefs.GetString(Osszesitve).Split('\t');
+				string[] Rekord = PlayerPrefs.GetString(Osszesitve).Split('\t');
 
 				GUI.DrawTexture(new Rect(Ikszek[a], Ipszilonok[a], 125, 125 ), NyertesTexture);
 
 				// Steps show at most their first two characters.
-				if(int.Parse(DataGyujto[2]) > 9)
+				if(int.Parse(Rekord[2]) > 9)
 				{
-					GUI.Label(new Rect(Ikszek[a] + 35, Ipszilonok[a] + 90, 150, 50), DataGyujto[2].Substring(0,2) + " step(s)");
+					GUI.Label(new Rect(Ikszek[a] + 35, Ipszilonok[a] + 90, 150, 50), Rekord[2].Substring(0,2) + " step(s)");
 				}
 				else
 				{
-					GUI.Label(new Rect(Ikszek[a] + 35, Ipszilonok[a] + 90, 150, 50), DataGyujto[2].Substring(0,1) + " step(s)");
+					GUI.Label(new Rect(Ikszek[a] + 35, Ipszilonok[a] + 90, 150, 50), Rekord[2].Substring(0,1) + " step(s)");
 				}
 				// At most the first five characters of the stored time are shown.
-				GUI.Label(new Rect(Ikszek[a] + 50, Ipszilonok[a] + 75, 50, 50), ((float.Parse(DataGyujto[3].Substring(0,Mathf.Min(5, DataGyujto[3].Length))) * 100f) / 100).ToString() + " s" );
+				GUI.Label(new Rect(Ikszek[a] + 50, Ipszilonok[a] + 75, 50, 50), ((float.Parse(Rekord[3].Substring(0,Mathf.Min(5, Rekord[3].Length))) * 100f) / 100).ToString() + " s" );
 
 			}
 
@@ -242,13 +242,12 @@ public class PalyakGUI : MonoBehaviour {
 
 		if(Input.touchCount > 0)
 		{
-			Touch lol = Input.GetTouch(0);
-			if(lol.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint)
+			Touch touch = Input.GetTouch(0);
+			if(touch.phase == TouchPhase.Moved && Event.current.type == EventType.Repaint)
 			{
 				if(Input.touchCount == 1)
 				{
-					Touch TouchOne = Input.GetTouch(0);
-					Vector2 value = TouchOne.deltaPosition;
+					Vector2 value = touch.deltaPosition;
 					
 					if(!KiinduloPontMeghatarozva)
 					{

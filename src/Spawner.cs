@@ -57,7 +57,7 @@ public class Spawner : MonoBehaviour {
         // It plays once, after varakoztatas has counted down its 0.5 s from the moment pawns hit
         // zero. varakoztatas is never reset, so a second clear in the same object plays it at
         // once.
-        if (varakoztatas < 0 && Lejatszva)  {  source.PlayOneShot(WinSound, 1F *  0.2f);     Lejatszva = false; }
+        if (varakoztatas < 0 && Lejatszva)  {  source.PlayOneShot(WinSound, 0.2f);     Lejatszva = false; }
         if (JelenlegiParasztokSzama <= 0) varakoztatas -=   Time.deltaTime;
         // The level line must be split before any later block in this frame reads PalyaAdatok.
         if (MegnemLettBeolvasva == true)
@@ -159,109 +159,109 @@ public class Spawner : MonoBehaviour {
                     {
                         // The player piece is the entry just before the pawns, [4]+1 from the end.
                         // Example: with 3 pawns and Length 40, it is index 36.
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
-                        Instantiate(PL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
+                        Instantiate(PL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 2:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length -(int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length -(int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 3:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 4:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
-                        Instantiate(AV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
+                        Instantiate(AV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 default:
@@ -273,10 +273,10 @@ public class Spawner : MonoBehaviour {
             // already runs only once.
             if (AdatGyujto.SakkTipus == 0 && ParasztLeIdezve == false)
             {
-                for (int asd = 0; asd < int.Parse(PalyaAdatok[4]); asd++)
+                for (int paraszt = 0; paraszt < int.Parse(PalyaAdatok[4]); paraszt++)
                 {
                     // Pawns are the last [4] entries, read backwards from the end of the record.
-                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + 1 * asd)].Split(new char[] { '.' });
+                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + paraszt)].Split(new char[] { '.' });
 
                     Instantiate(AP, new Vector3(int.Parse(vector[0]) * 2, 100, int.Parse(vector[1]) * 2), gameObject.transform.rotation);
 
@@ -285,9 +285,9 @@ public class Spawner : MonoBehaviour {
             }
             if (AdatGyujto.SakkTipus == 1 && ParasztLeIdezve == false)
             {
-                for (int asd = 0; asd < int.Parse(PalyaAdatok[4]); asd++)
+                for (int paraszt = 0; paraszt < int.Parse(PalyaAdatok[4]); paraszt++)
                 {
-                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + 1 * asd)].Split(new char[] { '.' });
+                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + paraszt)].Split(new char[] { '.' });
 
                     Instantiate(CP, new Vector3(int.Parse(vector[0]) * 2, 100, int.Parse(vector[1]) * 2), gameObject.transform.rotation);
 
@@ -298,9 +298,9 @@ public class Spawner : MonoBehaviour {
             }
             if (AdatGyujto.SakkTipus == 2 && ParasztLeIdezve == false)
             {
-                for (int asd = 0; asd < int.Parse(PalyaAdatok[4]); asd++)
+                for (int paraszt = 0; paraszt < int.Parse(PalyaAdatok[4]); paraszt++)
                 {
-                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + 1 * asd)].Split(new char[] { '.' });
+                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + paraszt)].Split(new char[] { '.' });
 
                     Instantiate(PP, new Vector3(int.Parse(vector[0]) * 2, 100, int.Parse(vector[1]) * 2), gameObject.transform.rotation);
                 }
@@ -308,9 +308,9 @@ public class Spawner : MonoBehaviour {
             }
             if (AdatGyujto.SakkTipus == 3 && ParasztLeIdezve == false)
             {
-                for (int asd = 0; asd < int.Parse(PalyaAdatok[4]); asd++)
+                for (int paraszt = 0; paraszt < int.Parse(PalyaAdatok[4]); paraszt++)
                 {
-                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + 1 * asd)].Split(new char[] { '.' });
+                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + paraszt)].Split(new char[] { '.' });
 
                     Instantiate(RP, new Vector3(int.Parse(vector[0]) * 2, 100, int.Parse(vector[1]) * 2), gameObject.transform.rotation);
                 }
@@ -318,9 +318,9 @@ public class Spawner : MonoBehaviour {
             }
             if (AdatGyujto.SakkTipus == 4 && ParasztLeIdezve == false)
             {
-                for (int asd = 0; asd < int.Parse(PalyaAdatok[4]); asd++)
+                for (int paraszt = 0; paraszt < int.Parse(PalyaAdatok[4]); paraszt++)
                 {
-                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + 1 * asd)].Split(new char[] { '.' });
+                    string[] vector = PalyaAdatok[PalyaAdatok.Length - (1 + paraszt)].Split(new char[] { '.' });
 
                     Instantiate(SP, new Vector3(int.Parse(vector[0]) * 2, 100, int.Parse(vector[1]) * 2), gameObject.transform.rotation);
                 }
@@ -374,14 +374,14 @@ public class Spawner : MonoBehaviour {
             for (int i = 0; i < Teleportok.Count ; i++)
             {
                 // SimaVege + 2i + 1 is the destination half of pair i.
-                string isTheKoordinateMoved = PalyaAdatok[SimaVege +  i * 2 + 1];
-                Teleportok[i].GetComponent<HonnanHovaTeleport>().SendMessage("AddKoordinates", isTheKoordinateMoved);
+                string TeleportCel = PalyaAdatok[SimaVege +  i * 2 + 1];
+                Teleportok[i].GetComponent<HonnanHovaTeleport>().SendMessage("AddKoordinates", TeleportCel);
             }
             KiegKoordinataMasolo = false;
         }
 
         // This index is the first switch entry, directly after all teleporter pairs.
-        int Idevalo_Szam = SimaVege + int.Parse(PalyaAdatok[2]) * 2; // This is the object spawn staerter point
+        int KapcsolokKezdete = SimaVege + int.Parse(PalyaAdatok[2]) * 2; // This is the object spawn staerter point
 
         if (SpawnolniAKapcsolosokat == true) // Ha a kapcsolok még nem lettek lespawnolva.
         {
@@ -390,28 +390,28 @@ public class Spawner : MonoBehaviour {
             for (int i = 0; i < int.Parse(PalyaAdatok[3]); i++) 
             {
                 Debug.Log("HanyMEgyLE");
-                string[] Kapcsoloszam = PalyaAdatok[0].Split(new char[] { '.' });
+                string[] KapcsoloKoordinata = PalyaAdatok[0].Split(new char[] { '.' });
                 Debug.Log(PalyaAdatok[0].Split(new char[] { '.' }));
                 if (i == 0) // Ha a vizsgált objektum a nulladik akkor olyan helyre hegyezd amit senki nem vizsgált még.
                 {
-                    Kapcsoloszam = PalyaAdatok[Idevalo_Szam].Split(new char[] { '.' });
+                    KapcsoloKoordinata = PalyaAdatok[KapcsolokKezdete].Split(new char[] { '.' });
                 }
 
                 if (i > 0) // Ha ez a legkisebb kapcsoló igazá nem a 0.
                 {
                    // Switch i begins after the entries of every earlier switch. Example: with
                    // counts 3 and 2, switch 0 is at base and switch 1 is at base+3.
-                   Kapcsoloszam = PalyaAdatok[Idevalo_Szam + int.Parse(PalyaAdatok[5 + i - 1]) + teltettkapcsolomennyiszer].Split(new char[] { '.' });
+                   KapcsoloKoordinata = PalyaAdatok[KapcsolokKezdete + int.Parse(PalyaAdatok[5 + i - 1]) + teltettkapcsolomennyiszer].Split(new char[] { '.' });
 
                         teltettkapcsolomennyiszer += int.Parse(PalyaAdatok[5+i-1]);
                         Debug.Log(teltettkapcsolomennyiszer);
                 }
                     if (i == 0 || i > 0 )
                     {
-                        Vector3 KapcsolokIdezeseveAkimaradtakat = new Vector3(int.Parse(Kapcsoloszam[0]) * 2, 100, int.Parse(Kapcsoloszam[1]) * -2);
+                        Vector3 KapcsolokIdezeseveAkimaradtakat = new Vector3(int.Parse(KapcsoloKoordinata[0]) * 2, 100, int.Parse(KapcsoloKoordinata[1]) * -2);
                         if (KapcsoloHelyIdezo == false)
                         {
-                            if ((int.Parse(Kapcsoloszam[0]) + int.Parse(Kapcsoloszam[1])) % 2 == 0)
+                            if ((int.Parse(KapcsoloKoordinata[0]) + int.Parse(KapcsoloKoordinata[1])) % 2 == 0)
                             {
                                 Instantiate(BlackKapcs, KapcsolokIdezeseveAkimaradtakat, gameObject.transform.rotation);
                             }
@@ -430,17 +430,17 @@ public class Spawner : MonoBehaviour {
         int kapcsoloszammalkell = int.Parse(PalyaAdatok[3]);
         if (nincsBekerve == true)
         {
-            for(int asd = 0; asd < kapcsoloszammalkell; asd++)
+            for(int kapcsolo = 0; kapcsolo < kapcsoloszammalkell; kapcsolo++)
             {
                 // Each switch keeps count-1, because its first entry is its own position and the
                 // rest are data sent to it.
-                Kapcsoloszam.Add((int.Parse(PalyaAdatok[5 + asd]) - 1).ToString());
+                Kapcsoloszam.Add((int.Parse(PalyaAdatok[5 + kapcsolo]) - 1).ToString());
             }
             nincsBekerve = false;
         }
         if (PleaseWaitForTheKapcs <= 0 && !SpawnolniAKapcsolosokat && KapcsoloTransfer == true)
         {
-            for( int kpcszm = 0; kpcszm < kapcsoloszammalkell; kpcszm++)
+            for( int kapcsolo = 0; kapcsolo < kapcsoloszammalkell; kapcsolo++)
             {
                 // From the second switch on, one extra step skips that switch's own position
                 // entry. Example: with counts 3 and 2, switch 0 gets base+1 and base+2, and switch
@@ -449,14 +449,14 @@ public class Spawner : MonoBehaviour {
                 {
                     Wazzap += 1;
                 }
-                for (int asd = 0; asd < int.Parse(Kapcsoloszam[kpcszm]); asd++)
+                for (int adat = 0; adat < int.Parse(Kapcsoloszam[kapcsolo]); adat++)
                 {
                     // The +1 skips the first switch's position entry at the start of the switch
                     // block.
                     int EgyikAKapcsoloKoordjaiKellApluszEgy = SimaVege + int.Parse(PalyaAdatok[2]) * 2 + 1 + Wazzap;
                     // Kapcsolok is matched to switches by list position, and it must already hold
                     // at least [3] objects when the 0.3 s wait ends.
-                    Kapcsolok[kpcszm].GetComponent<KapcsolasSpawn>().SendMessage("KapomAzAdatokat", PalyaAdatok[EgyikAKapcsoloKoordjaiKellApluszEgy]);
+                    Kapcsolok[kapcsolo].GetComponent<KapcsolasSpawn>().SendMessage("KapomAzAdatokat", PalyaAdatok[EgyikAKapcsoloKoordjaiKellApluszEgy]);
                     Wazzap += 1;
                      Huhuhujuju = true;
 
@@ -537,12 +537,12 @@ public class Spawner : MonoBehaviour {
         }
     }
     /// <summary>
-    /// This re-arms the pawn count and restarts the timer after a delay of lol seconds. It does not
+    /// This re-arms the pawn count and restarts the timer after kesleltetes seconds. It does not
     /// respawn anything.
     /// </summary>
-    void SetupAgain(float lol)
+    void SetupAgain(float kesleltetes)
     {
-        WaitForSetup = lol;
+        WaitForSetup = kesleltetes;
         ParasztokSzamaAdded = true;
         TimerStopped = false;
 

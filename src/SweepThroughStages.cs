@@ -255,9 +255,7 @@ public class SweepThroughStages : MonoBehaviour
 
                 if (touch.phase == TouchPhase.Moved)
                 {
-                    var delta = Input.GetTouch(0);
-
-                    var deltaPosition = delta.deltaPosition;
+                    var deltaPosition = touch.deltaPosition;
                     // A finger move over 5 px in a frame turns a page, as a mouse drag does.
                     if (Mathf.Abs(deltaPosition.x) > 5)
                     {

@@ -19,10 +19,10 @@ public class TeleportScript : MonoBehaviour {
     /// <summary>
     /// Input x and z are doubled and y is fixed at 3, e.g. (1, 0, 2) becomes (2, 3, 4).
     /// </summary>
-    void TeleIde(Vector3 mo)
+    void TeleIde(Vector3 Hova)
     {
         Teleported = true;
-        NewVector = new Vector3(mo.x * 2, 3, mo.z * 2);
+        NewVector = new Vector3(Hova.x * 2, 3, Hova.z * 2);
     }
 
 }
