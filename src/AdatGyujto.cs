@@ -272,7 +272,6 @@ public class AdatGyujto : MonoBehaviour
                 Spawner.Kapcsolok.Clear();
             }
 
-            string[] Rekord;
             string FiguraNeve = string.Empty;
             if (KnightKivalasztva == true)
             {
@@ -290,13 +289,12 @@ public class AdatGyujto : MonoBehaviour
             {
                 FiguraNeve = "Queen" + "\t";
             }
-            string MelyikPalya = string.Empty;
-            MelyikPalya = string.Empty + HanyasPalya;
+            string MelyikPalya = string.Empty + HanyasPalya;
 
             string PalyaSzovege = FiguraNeve + MelyikPalya;
             // Reads the same key that SaveTheRecord writes, so the piece-flag order here has to
             // match that method.
-            Rekord = PlayerPrefs.GetString(PalyaSzovege).Split('\t');
+            string[] Rekord = PlayerPrefs.GetString(PalyaSzovege).Split('\t');
             //LepesCounter, Lepesszam MostaniLepesSzam Ido MostaniIdo
             GUI.Label(new Rect(Screen.width / 2 - 60, MasodikHelyKetto, 100, 25), Spawner.CurrentLepesSzamlalo.ToString() + "step(s)", MyStile2);
             GUI.Label(new Rect(Screen.width / 2 - 60, MasodikHelyEgy, 100, 25), Spawner.Timer.ToString() + " s", MyStile2);
@@ -395,15 +393,12 @@ public class AdatGyujto : MonoBehaviour
         {
             FiguraNeve = "Queen" + "\t";
         }
-        string MelyikPalya = string.Empty;
-        MelyikPalya = string.Empty + HanyasPalya;
+        string MelyikPalya = string.Empty + HanyasPalya;
         //Átmeneti pont
-        string DeAzErtekAmitIratok = string.Empty;
-        DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
-        string IdoSzovege = string.Empty;
+        string DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
         // The time is written with ToString and read back with float.Parse, both under the current
         // culture. So the decimal separator is stored in the same form that is later parsed.
-        IdoSzovege = Spawner.Timer.ToString();
+        string IdoSzovege = Spawner.Timer.ToString();
         string PalyaSzovege = FiguraNeve + MelyikPalya + DeAzErtekAmitIratok + IdoSzovege;
         //Indítókarakterlánc
 
@@ -453,20 +448,16 @@ public class AdatGyujto : MonoBehaviour
                 else
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
-                    Rekord[2] = Rekord[2];
                     // When the saved step count is the same, the time is compared instead. A
                     // lower time replaces the saved time and keeps the saved star rating.
                     if (int.Parse(Rekord[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Rekord[3]) > float.Parse(IdoSzovege))
                     {
                         Rekord[3] = IdoSzovege;
-                        Rekord[4] = Rekord[4];
                         PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
                     }
                     else
                     {
                         PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
-                        Rekord[3] = Rekord[3];//Ez nem módosul,  mert nincs miért
-                        Rekord[4] = Rekord[4];
                     }
                 }
             }
@@ -518,16 +509,13 @@ public class AdatGyujto : MonoBehaviour
         {
             FiguraNeve = "Queen" + "\t";
         }
-        string MelyikPalya = string.Empty;
         // This runs after HanyasPalya was already incremented for the next stage, so the minus one
         // points back at the stage just finished. Example: finishing stage 4 moves HanyasPalya to
         // 5, and the record is saved under key "...\t4".
-        MelyikPalya = string.Empty + (HanyasPalya - 1);
+        string MelyikPalya = string.Empty + (HanyasPalya - 1);
         //Átmeneti pont
-        string DeAzErtekAmitIratok = string.Empty;
-        DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
-        string IdoSzovege = string.Empty;
-        IdoSzovege = Spawner.Timer.ToString();
+        string DeAzErtekAmitIratok = "\t" + Spawner.CurrentLepesSzamlalo + "\t";
+        string IdoSzovege = Spawner.Timer.ToString();
         string PalyaSzovege = FiguraNeve + MelyikPalya + DeAzErtekAmitIratok + IdoSzovege;
         //Indítókarakterlánc 
         string PalyaSzovegeMindem = FiguraNeve + MelyikPalya;
@@ -571,7 +559,6 @@ public class AdatGyujto : MonoBehaviour
                 else
                 {
                     //Ha a lépesszám így is alacsoynabb akkor az időt kell vizsgálni
-                    Rekord[2] = Rekord[2];
                     if (int.Parse(Rekord[2]) == int.Parse(DeAzErtekAmitIratok) && float.Parse(Rekord[3]) > float.Parse(IdoSzovege))
                     {
                         Rekord[3] = IdoSzovege;
@@ -579,7 +566,6 @@ public class AdatGyujto : MonoBehaviour
                     }
                     else
                     {
-                        Rekord[3] = Rekord[3];
                         PlayerPrefs.SetString(PalyaSzovegeMindem, Rekord[0] + "\t" + Rekord[1] + "\t" + Rekord[2] + "\t" + Rekord[3] + "\t" + Rekord[4]);
                     }
                 }

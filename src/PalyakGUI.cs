@@ -146,8 +146,7 @@ public class PalyakGUI : MonoBehaviour {
 	
 
 			
-			string MelyikPalyaVagyunk = string.Empty;
-			MelyikPalyaVagyunk = string.Empty + a.ToString();
+			string MelyikPalyaVagyunk = string.Empty + a.ToString();
 
 			string Osszesitve = Honnan + MelyikPalyaVagyunk;
 

@@ -418,31 +418,31 @@ void OnGUI()
 
                     // Labels must match the items array text exactly; an item with another name is
                     // shown but neither saved nor applied.
-                    if (slectedItem.ToString() == "Alternative")
+                    if (slectedItem == "Alternative")
                     {
                         source.PlayOneShot(Click, 0.5f);
                         AdatGyujto.SakkTipus= 0;
                         PlayerPrefs.SetString("SakkTipus", "0");
                     }
-                    if (slectedItem.ToString() == "Classic")
+                    if (slectedItem == "Classic")
                     {
                         source.PlayOneShot(Click, 0.5f);
                         AdatGyujto.SakkTipus = 1;
                         PlayerPrefs.SetString("SakkTipus", "1");
                     }
-                    if (slectedItem.ToString() == "Iron")
+                    if (slectedItem == "Iron")
                     {
                         source.PlayOneShot(Click, 0.5f);
                         AdatGyujto.SakkTipus = 2;
                         PlayerPrefs.SetString("SakkTipus", "2");
                     }
-                    if (slectedItem.ToString() == "Rustic")
+                    if (slectedItem == "Rustic")
                     {
                         source.PlayOneShot(Click, 0.5f);
                         AdatGyujto.SakkTipus = 3;
                         PlayerPrefs.SetString("SakkTipus", "3");
                     }
-                    if (slectedItem.ToString() == "Simple")
+                    if (slectedItem == "Simple")
                     {
                         source.PlayOneShot(Click, 0.5f);
                         AdatGyujto.SakkTipus = 4;
@@ -483,19 +483,19 @@ void OnGUI()
 
                             // "Zene" holds the colour index read back in Start: 0 Basic, 1 Green,
                             // 2 Blue.
-                            if (slectedItem3.ToString() == "Basic")
+                            if (slectedItem3 == "Basic")
                            {
                                 source.PlayOneShot(Click, 0.5f);
                                PlayerPrefs.SetString("Zene", "0"); AdatGyujto.ZeneTipus = 0;
 
                            }
-                         if (slectedItem3.ToString() == "Green")
+                         if (slectedItem3 == "Green")
                          {
                              source.PlayOneShot(Click, 0.5f);
                              
                            AdatGyujto.ZeneTipus = 1; PlayerPrefs.SetString("Zene", "1");
                          }
-                         if (slectedItem3.ToString() == "Blue")
+                         if (slectedItem3 == "Blue")
                          {
                              source.PlayOneShot(Click, 0.5f);
                            AdatGyujto.ZeneTipus = 2; PlayerPrefs.SetString("Zene", "2");
