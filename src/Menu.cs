@@ -68,7 +68,7 @@ public class Menu : MonoBehaviour {
 
 
 			// Writes "1" for Tablet and "0" for CellPhone, the same codes Start reads back.
-			if (GUI.Button (new Rect (15,0, 150,75), "" + TelefonVagy, TelefonVagyPadStyle)) {
+			if (GUI.Button (new Rect (15,0, 150,75), TelefonVagy, TelefonVagyPadStyle)) {
 
 				if (TelefonVagy == "CellPhone"){
 					TelefonVagy = "Tablet";

@@ -116,39 +116,39 @@ public class PalyakGUI : MonoBehaviour {
 		for(int a = 0; a < AdatokAhonnan; a++)
 		{
 			Iteralo++;
-			string Honnan = string.Empty;
+			string FiguraNeve = string.Empty;
 			
 			if(AdatGyujto.KnightKivalasztva == true)
 			{
-				Honnan = "Knight" + "\t" ;
+				FiguraNeve = "Knight" + "\t" ;
 			}
 
 
 
 			if(AdatGyujto.RookKivalasztva == true)
 			{
-				Honnan = "Rook" + "\t" ;
+				FiguraNeve = "Rook" + "\t" ;
 			}
 
 
 
 			if(AdatGyujto.BishopKivalasztva == true)
 			{
-				Honnan = "Bishop" + "\t" ;
+				FiguraNeve = "Bishop" + "\t" ;
 			}
 	
 	
 
 			if(AdatGyujto.QueenKivalasztva == true)
 			{
-				Honnan = "Queen" + "\t";
+				FiguraNeve = "Queen" + "\t";
 			}
 	
 
 			
 			string MelyikPalyaVagyunk = string.Empty + a.ToString();
 
-			string Osszesitve = Honnan + MelyikPalyaVagyunk;
+			string Osszesitve = FiguraNeve + MelyikPalyaVagyunk;
 
 			// The key is the piece name, a tab and the zero-based level index, e.g. "Rook\t3". The
 			// value is tab-separated: field 2 is steps, field 3 is time and field 4 is the medal

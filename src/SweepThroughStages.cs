@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 
 /// <summary>
 /// Stage picker scene: four stage buttons slide horizontally one page at a time, tapping one loads
