@@ -158,109 +158,109 @@ public class Spawner : MonoBehaviour {
                     {
                         // The player piece is the entry just before the pawns, [4]+1 from the end.
                         // Example: with 3 pawns and Length 40, it is index 36.
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
-                        Instantiate(PL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
+                        Instantiate(PL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SL, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SL, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 2:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length -(int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length -(int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SB, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SB, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 3:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(AF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(AF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SF, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SF, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 case 4:
                     if (AdatGyujto.SakkTipus == 0)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
-                        Instantiate(AV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4])+1)].Split(new char[] { '.' });
+                        Instantiate(AV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 1)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(CV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(CV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 2)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(PV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(PV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 3)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(RV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(RV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     if (AdatGyujto.SakkTipus == 4)
                     {
-                        string[] figuravectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
-                        Instantiate(SV, new Vector3(int.Parse(figuravectorspawn[0]) * 2, 100, int.Parse(figuravectorspawn[1]) * 2), gameObject.transform.rotation);
+                        string[] kiralyvectorspawn = PalyaAdatok[PalyaAdatok.Length - (int.Parse(PalyaAdatok[4]) + 1)].Split(new char[] { '.' });
+                        Instantiate(SV, new Vector3(int.Parse(kiralyvectorspawn[0]) * 2, 100, int.Parse(kiralyvectorspawn[1]) * 2), gameObject.transform.rotation);
                     }
                     break;
                 default:
